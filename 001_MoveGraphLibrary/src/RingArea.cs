@@ -8,7 +8,7 @@ using System.IO;
 
 namespace MoveGraphLibrary
 {
-    public class RingArea
+    public class RingArea : ISectorsHolder
     {
         private const string nameRingAreaGeneral = "RingAreaGen_";
         private const string nameRingAreaValues = "RingValues_";

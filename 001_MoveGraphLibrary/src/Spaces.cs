@@ -1,3 +1,4 @@
+using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
@@ -22,6 +23,7 @@ namespace MoveGraphLibrary
     public int VerMin;
 
     public int FormSideSpace;
+    public int FormTopSpace;
     public int FormBtmSpace;
 
     /// <summary>
@@ -47,8 +49,15 @@ namespace MoveGraphLibrary
 
       // Form edges use the same gap as between frames.
       FormSideSpace = Ver_betweenFrames;
+      FormTopSpace  = Ver_betweenFrames;
       FormBtmSpace  = Ver_betweenFrames;
 
+      }
+
+    // The text height of the form's font sets the spaces.
+    public Spaces(Form form)
+      : this(Convert.ToInt32(Auxi_Geometry.MeasureString(form, "Ag").Height))
+      {
       }
     }
 }

@@ -123,6 +123,8 @@ namespace MoveGraphLibrary
 			bBackground = src.ShowBackground;
 			clrBack = src.BackColor;
 
+			// The new font gives the text a new size.
+			CalcSizes(formParent, text, font);
 			// Redefine covering area.
 			DefineCover();
 		}

@@ -1,0 +1,58 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace MoveGraphLibrary
+{
+    public static class Auxi_Convert
+    {
+        // The formats offered for values and percents; "None" hides them.
+        public static string[] valueformats = new string[] { "None", "F0", "F1", "F2", "F3" };
+        public static string[] percentformats = new string[] { "None", "F0", "F1", "F2" };
+
+        public static string ClrToStr(Color clr, ColorStr view)
+        {
+            string str = clr.IsNamedColor ? clr.Name + "\n" : "";
+            return str + "A = " + clr.A + "\nR = " + clr.R + "\nG = " + clr.G + "\nB = " + clr.B;
+        }
+
+        public static string FontInDetails(Font font)
+        {
+            return font.Name + ", " + font.SizeInPoints + " pt, " + font.Style;
+        }
+
+        public static double RadianToDegree(double angle)
+        {
+            return angle * 180 / Math.PI;
+        }
+
+        // The next items of the array, from i0, as written by the objects' IntoRegistry methods.
+        public static Point ToPoint(string[] strs, int i0)
+        {
+            return new Point(Convert.ToInt32(strs[i0]), Convert.ToInt32(strs[i0 + 1]));
+        }
+
+        public static Size ToSize(string[] strs, int i0)
+        {
+            return new Size(Convert.ToInt32(strs[i0]), Convert.ToInt32(strs[i0 + 1]));
+        }
+
+        public static Rectangle ToRectangle(string[] strs, int i0)
+        {
+            return new Rectangle(ToPoint(strs, i0), ToSize(strs, i0 + 2));
+        }
+
+        // A, R, G, B.
+        public static Color ToColor(string[] strs, int i0)
+        {
+            return Color.FromArgb(Convert.ToInt32(strs[i0]), Convert.ToInt32(strs[i0 + 1]),
+                Convert.ToInt32(strs[i0 + 2]), Convert.ToInt32(strs[i0 + 3]));
+        }
+
+        // Name, size in points, style.
+        public static Font ToFont(string[] strs, int i0)
+        {
+            return new Font(strs[i0], Convert.ToSingle(strs[i0 + 1]), (FontStyle)Convert.ToInt32(strs[i0 + 2]));
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Drawing;
+using System.Windows.Forms;
+using MoveGraphLibrary;
+
+namespace TheoryOfMoveableObjects
+{
+    /// <summary>
+    /// The main form, which is also the library's example: every object on it is moved by one
+    /// Mover.
+    /// </summary>
+    public class Form_Main : Form
+    {
+        private Mover mover;
+        private SimpleFrame frame;
+        private TextM text;
+
+        public Form_Main()
+        {
+            Text = "Theory of moveable objects";
+            ClientSize = new Size(800, 600);
+            DoubleBuffered = true;
+
+            frame = new SimpleFrame(new RectangleF(40, 40, 260, 180), Color.Blue);
+            text = new TextM(this, new Point(70, 90), "Text inside the frame");
+            frame.Elements.Add(text);
+
+            mover = new Mover(this);
+            mover.Clipping = Clipping.Safe;
+            RenewMover();
+
+            MouseDown += OnMouseDown;
+            MouseMove += OnMouseMove;
+            MouseUp += OnMouseUp;
+            Paint += OnPaint;
+        }
+
+        // Small objects come before the objects around them, so they are caught first.
+        private void RenewMover()
+        {
+            mover.Clear();
+            mover.Add(text);
+            mover.Add(frame);
+        }
+
+        private void OnMouseDown(object sender, MouseEventArgs mea)
+        {
+            mover.Catch(mea.Location, mea.Button);
+        }
+
+        private void OnMouseMove(object sender, MouseEventArgs mea)
+        {
+            if (mover.Move(mea.Location))
+            {
+                Invalidate();
+            }
+        }
+
+        private void OnMouseUp(object sender, MouseEventArgs mea)
+        {
+            mover.Release();
+        }
+
+        private void OnPaint(object sender, PaintEventArgs pea)
+        {
+            Graphics grfx = pea.Graphics;
+            frame.Draw(grfx);
+            text.Draw(grfx);
+        }
+    }
+}
