@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 
 namespace MoveGraphLibrary
 {
@@ -53,6 +54,29 @@ namespace MoveGraphLibrary
         public static Font ToFont(string[] strs, int i0)
         {
             return new Font(strs[i0], Convert.ToSingle(strs[i0 + 1]), (FontStyle)Convert.ToInt32(strs[i0 + 2]));
+        }
+
+        // A, R, G, B, width, dash style.
+        public static Pen ToPen(string[] strs, int i0)
+        {
+            Pen pen = new Pen(ToColor(strs, i0), Convert.ToSingle(strs[i0 + 4]));
+            pen.DashStyle = (DashStyle)Convert.ToInt32(strs[i0 + 5]);
+            return pen;
+        }
+
+        // Reads a number typed by the user; with bShowMessage, a wrong text is told in a message
+        // that names the value.
+        public static bool GetDouble(string text, string name, out double val, bool bShowMessage)
+        {
+            if (double.TryParse(text, out val))
+            {
+                return true;
+            }
+            if (bShowMessage)
+            {
+                MessageBox.Show("\"" + text + "\" is not a number", name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            return false;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 
 namespace MoveGraphLibrary
@@ -58,6 +59,20 @@ namespace MoveGraphLibrary
         public static Font Read_Font(BinaryReader br)
         {
             return new Font(br.ReadString(), br.ReadSingle(), (FontStyle)br.ReadInt32());
+        }
+
+        public static void Write_Pen(BinaryWriter bw, Pen pen)
+        {
+            Write_Color(bw, pen.Color);
+            bw.Write(pen.Width);
+            bw.Write((int)pen.DashStyle);
+        }
+
+        public static Pen Read_Pen(BinaryReader br)
+        {
+            Pen pen = new Pen(Read_Color(br), br.ReadSingle());
+            pen.DashStyle = (DashStyle)br.ReadInt32();
+            return pen;
         }
     }
 }
