@@ -60,19 +60,28 @@ namespace MoveGraphLibrary
             comment.Draw(grfx);
         }
 
-        // The comment's node first, then the nodes of the control's frame.
+        // The comment's node first, when there is a comment, then the nodes of the control's frame.
         public override void DefineCover()
         {
             framedcontrol.DefineCover();
             Cover cvrFrame = framedcontrol.Cover;
-            CoverNode[] nodes = new CoverNode[cvrFrame.NodesCount + 1];
-            comment.DefineCover();
-            nodes[0] = comment.Cover[0];
+            int nComment = CommentNodes;
+            CoverNode[] nodes = new CoverNode[nComment + cvrFrame.NodesCount];
+            if (nComment > 0)
+            {
+                comment.DefineCover();
+                nodes[0] = comment.Cover[0];
+            }
             for (int i = 0; i < cvrFrame.NodesCount; i++)
             {
-                nodes[i + 1] = cvrFrame[i];
+                nodes[nComment + i] = cvrFrame[i];
             }
             cover = new Cover(nodes);
+        }
+
+        private int CommentNodes
+        {
+            get { return string.IsNullOrEmpty(comment.Text) ? 0 : 1; }
         }
 
         // The comment follows the control.
@@ -83,7 +92,8 @@ namespace MoveGraphLibrary
 
         public override bool MoveNode(int i, int dx, int dy, Point ptM, MouseButtons mb)
         {
-            return (i == 0) ? comment.MoveNode(0, dx, dy, ptM, mb) : framedcontrol.MoveNode(i - 1, dx, dy, ptM, mb);
+            int nComment = CommentNodes;
+            return (i < nComment) ? comment.MoveNode(0, dx, dy, ptM, mb) : framedcontrol.MoveNode(i - nComment, dx, dy, ptM, mb);
         }
     }
 }
