@@ -55,6 +55,12 @@ namespace MoveGraphLibrary
             set { angle = Auxi_Common.LimitedRadian(value); }
         }
 
+        // The middle of the text.
+        public Point AnchorPoint
+        {
+            get { return ptAnchor; }
+        }
+
         public bool Visible
         {
             get { return bVisible; }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MoveGraphLibrary;
@@ -13,6 +14,11 @@ namespace TheoryOfMoveableObjects
         private Mover mover;
         private SimpleFrame frame;
         private TextM text;
+        // A titled frame that moves a group of controls; each control is also moved and resized on its own.
+        private DependentFrame dframe;
+        private TextBox textName;
+        private ListBox listItems;
+        private CheckBox checkItem;
 
         public Form_Main()
         {
@@ -23,6 +29,24 @@ namespace TheoryOfMoveableObjects
             frame = new SimpleFrame(new RectangleF(40, 40, 260, 180), Color.Blue);
             text = new TextM(this, new Point(70, 90), "Text inside the frame");
             frame.Elements.Add(text);
+
+            textName = new TextBox();
+            textName.MinimumSize = new Size(60, 0);     // the width can change
+            textName.MaximumSize = new Size(240, 0);
+            listItems = new ListBox();
+            listItems.IntegralHeight = false;
+            listItems.Items.AddRange(new object[] { "Frame", "Title", "Controls" });
+            listItems.MinimumSize = new Size(60, 40);   // both sizes can change
+            listItems.MaximumSize = new Size(300, 240);
+            checkItem = new CheckBox();
+            checkItem.Text = "Check box";
+            Control[] ctrls = new Control[] { textName, listItems, checkItem };
+            Controls.AddRange(ctrls);
+            textName.Location = new Point(380, 80);
+            Auxi_Controls.EvenControls(ctrls, Side.S, 10);
+            dframe = new DependentFrame(this, new List<DependentFrameElement> {
+                new DependentFrameElement(new CommentedControl(this, textName, Side.N, StringAlignment.Near, "Name")),
+                new DependentFrameElement(listItems), new DependentFrameElement(checkItem) }, new Spaces(this), "Dependent frame");
 
             mover = new Mover(this);
             mover.Clipping = Clipping.Safe;
@@ -40,6 +64,7 @@ namespace TheoryOfMoveableObjects
             mover.Clear();
             mover.Add(text);
             mover.Add(frame);
+            dframe.IntoMover(mover, mover.Count);
         }
 
         private void OnMouseDown(object sender, MouseEventArgs mea)
@@ -51,6 +76,11 @@ namespace TheoryOfMoveableObjects
         {
             if (mover.Move(mea.Location))
             {
+                // A control of the frame, moved or resized on its own, takes the frame with it.
+                if (mover[mover.CaughtObject].Source.ParentID == dframe.ID)
+                {
+                    dframe.UpdateFrame();
+                }
                 Invalidate();
             }
         }
@@ -65,6 +95,7 @@ namespace TheoryOfMoveableObjects
             Graphics grfx = pea.Graphics;
             frame.Draw(grfx);
             text.Draw(grfx);
+            dframe.Draw(grfx);
         }
     }
 }
