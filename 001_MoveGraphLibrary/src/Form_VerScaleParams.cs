@@ -1494,8 +1494,8 @@ namespace MoveGraphLibrary
             }
 
             Rectangle rectLine = scale.LineRect;
-            // A comment on a Left_toRight line starts at 0 degrees, otherwise at 90.
-            int angle = scale.LineDirection == LineDirection.Left_toRight ? 0 : 90;
+            // A comment on a horizontal line starts at 0 degrees, otherwise at 90.
+            int angle = scale.LineDirection == LineDir.Hor ? 0 : 90;
 
             // point for AnchorPoint
             Point ptLineMiddle = Auxi_Geometry.Middle(rectLine);

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using MoveGraphLibrary;
@@ -13,6 +14,9 @@ namespace TheoryOfMoveableObjects
         private Mover mover;
         private SimpleFrame frame;
         private TextM text;
+        // Numeric scale; a right click on it opens its tuning form.
+        private Scale scale;
+        private Point ptMouseDown;
 
         public Form_Main()
         {
@@ -23,6 +27,7 @@ namespace TheoryOfMoveableObjects
             frame = new SimpleFrame(new RectangleF(40, 40, 260, 180), Color.Blue);
             text = new TextM(this, new Point(70, 90), "Text inside the frame");
             frame.Elements.Add(text);
+            scale = new Scale(this, new Rectangle(450, 280, 240, 280), LineDir.Ver, 700, 100, 0);
 
             mover = new Mover(this);
             mover.Clipping = Clipping.Safe;
@@ -40,10 +45,19 @@ namespace TheoryOfMoveableObjects
             mover.Clear();
             mover.Add(text);
             mover.Add(frame);
+            foreach (CommentToRect comment in scale.Comments)
+            {
+                if (comment.Visible)
+                {
+                    mover.Add(comment);
+                }
+            }
+            mover.Add(scale);
         }
 
         private void OnMouseDown(object sender, MouseEventArgs mea)
         {
+            ptMouseDown = mea.Location;
             mover.Catch(mea.Location, mea.Button);
         }
 
@@ -57,7 +71,19 @@ namespace TheoryOfMoveableObjects
 
         private void OnMouseUp(object sender, MouseEventArgs mea)
         {
-            mover.Release();
+            if (mover.Release() && mea.Button == MouseButtons.Right && Auxi_Geometry.Distance(ptMouseDown, mea.Location) <= 3
+                && mover[mover.WasCaughtObject].Source is Scale && scale.VerParamsForm == null)
+            {
+                Form_VerScaleParams form = new Form_VerScaleParams(null);
+                form.InitParams(scale, "Numeric scale", RenewMover);
+                form.Changed += OnScaleChanged;
+                form.Show(this);
+            }
+        }
+
+        private void OnScaleChanged(object sender, EventArgs e)
+        {
+            Invalidate();
         }
 
         private void OnPaint(object sender, PaintEventArgs pea)
@@ -65,6 +91,7 @@ namespace TheoryOfMoveableObjects
             Graphics grfx = pea.Graphics;
             frame.Draw(grfx);
             text.Draw(grfx);
+            scale.Draw(grfx);
         }
     }
 }
