@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -19,6 +20,9 @@ namespace TheoryOfMoveableObjects
         private TextBox textName;
         private ListBox listItems;
         private CheckBox checkItem;
+        // Numeric scale; a right click on it opens its tuning form.
+        private Scale scale;
+        private Point ptMouseDown;
 
         public Form_Main()
         {
@@ -47,6 +51,7 @@ namespace TheoryOfMoveableObjects
             dframe = new DependentFrame(this, new List<DependentFrameElement> {
                 new DependentFrameElement(new CommentedControl(this, textName, Side.N, StringAlignment.Near, "Name")),
                 new DependentFrameElement(listItems), new DependentFrameElement(checkItem) }, new Spaces(this), "Dependent frame");
+            scale = new Scale(this, new Rectangle(450, 280, 240, 280), LineDir.Ver, 700, 100, 0);
 
             mover = new Mover(this);
             mover.Clipping = Clipping.Safe;
@@ -65,10 +70,19 @@ namespace TheoryOfMoveableObjects
             mover.Add(text);
             mover.Add(frame);
             dframe.IntoMover(mover, mover.Count);
+            foreach (CommentToRect comment in scale.Comments)
+            {
+                if (comment.Visible)
+                {
+                    mover.Add(comment);
+                }
+            }
+            mover.Add(scale);
         }
 
         private void OnMouseDown(object sender, MouseEventArgs mea)
         {
+            ptMouseDown = mea.Location;
             mover.Catch(mea.Location, mea.Button);
         }
 
@@ -87,7 +101,19 @@ namespace TheoryOfMoveableObjects
 
         private void OnMouseUp(object sender, MouseEventArgs mea)
         {
-            mover.Release();
+            if (mover.Release() && mea.Button == MouseButtons.Right && Auxi_Geometry.Distance(ptMouseDown, mea.Location) <= 3
+                && mover[mover.WasCaughtObject].Source is Scale && scale.VerParamsForm == null)
+            {
+                Form_VerScaleParams form = new Form_VerScaleParams(null);
+                form.InitParams(scale, "Numeric scale", RenewMover);
+                form.Changed += OnScaleChanged;
+                form.Show(this);
+            }
+        }
+
+        private void OnScaleChanged(object sender, EventArgs e)
+        {
+            Invalidate();
         }
 
         private void OnPaint(object sender, PaintEventArgs pea)
@@ -96,6 +122,7 @@ namespace TheoryOfMoveableObjects
             frame.Draw(grfx);
             text.Draw(grfx);
             dframe.Draw(grfx);
+            scale.Draw(grfx);
         }
     }
 }
