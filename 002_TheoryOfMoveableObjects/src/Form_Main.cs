@@ -8,11 +8,12 @@ namespace TheoryOfMoveableObjects
 {
     /// <summary>
     /// The main form, which is also the library's example: every object on it is moved by one
-    /// Mover.
+    /// Mover. A right click that does not move on a chart or a scale opens its tuning form.
     /// </summary>
     public class Form_Main : Form
     {
         private Mover mover;
+        private Point ptMouse_Down;
         private SimpleFrame frame;
         private TextM text;
         // A titled frame that moves a group of controls; each control is also moved and resized on its own.
@@ -20,14 +21,14 @@ namespace TheoryOfMoveableObjects
         private TextBox textName;
         private ListBox listItems;
         private CheckBox checkItem;
-        // Numeric scale; a right click on it opens its tuning form.
+        private RingSet ringset;
         private Scale scale;
-        private Point ptMouseDown;
+        private TextScale scaleText;
 
         public Form_Main()
         {
             Text = "Theory of moveable objects";
-            ClientSize = new Size(800, 600);
+            ClientSize = new Size(960, 700);
             DoubleBuffered = true;
 
             frame = new SimpleFrame(new RectangleF(40, 40, 260, 180), Color.Blue);
@@ -51,7 +52,14 @@ namespace TheoryOfMoveableObjects
             dframe = new DependentFrame(this, new List<DependentFrameElement> {
                 new DependentFrameElement(new CommentedControl(this, textName, Side.N, StringAlignment.Near, "Name")),
                 new DependentFrameElement(listItems), new DependentFrameElement(checkItem) }, new Spaces(this), "Dependent frame");
+
+            ringset = new RingSet(this, new Point(790, 160), 40, 30, 8,
+                new double[][] { new double[] { 3, 5, 2, 4 }, new double[] { 6, 1, 3 } });
+            ringset.AddComment(90, 15, "Ring set", Font, 0, Color.DarkGreen);
+
             scale = new Scale(this, new Rectangle(450, 280, 240, 280), LineDir.Ver, 700, 100, 0);
+            scaleText = new TextScale(this, new Rectangle(400, 440, 360, 120), LineDir.Hor,
+                new string[] { "Spring", "Summer", "Autumn", "Winter" });
 
             mover = new Mover(this);
             mover.Clipping = Clipping.Safe;
@@ -63,27 +71,30 @@ namespace TheoryOfMoveableObjects
             Paint += OnPaint;
         }
 
-        // Small objects come before the objects around them, so they are caught first.
+        // Small objects come before the objects around them, so they are caught first; only
+        // visible comments go in.
         private void RenewMover()
         {
             mover.Clear();
             mover.Add(text);
             mover.Add(frame);
             dframe.IntoMover(mover, mover.Count);
-            foreach (CommentToRect comment in scale.Comments)
+            foreach (RingArea ring in ringset.Rings)
             {
-                if (comment.Visible)
-                {
-                    mover.Add(comment);
-                }
+                foreach (CommentToRingSector cmnt in ring.Comments) if (cmnt.Visible) mover.Add(cmnt);
             }
+            foreach (CommentToRing cmnt in ringset.Comments) if (cmnt.Visible) mover.Add(cmnt);
+            mover.Add(ringset);
+            foreach (CommentToRect cmnt in scale.Comments) if (cmnt.Visible) mover.Add(cmnt);
             mover.Add(scale);
+            foreach (CommentToRect cmnt in scaleText.Comments) if (cmnt.Visible) mover.Add(cmnt);
+            mover.Add(scaleText);
         }
 
         private void OnMouseDown(object sender, MouseEventArgs mea)
         {
-            ptMouseDown = mea.Location;
-            mover.Catch(mea.Location, mea.Button);
+            ptMouse_Down = mea.Location;
+            mover.Catch(mea.Location, mea.Button, true);
         }
 
         private void OnMouseMove(object sender, MouseEventArgs mea)
@@ -99,19 +110,45 @@ namespace TheoryOfMoveableObjects
             }
         }
 
+        // A right click that does not move opens the tuning form of the object, one at a time.
         private void OnMouseUp(object sender, MouseEventArgs mea)
         {
-            if (mover.Release() && mea.Button == MouseButtons.Right && Auxi_Geometry.Distance(ptMouseDown, mea.Location) <= 3
-                && mover[mover.WasCaughtObject].Source is Scale && scale.VerParamsForm == null)
+            if (!mover.Release() || mea.Button != MouseButtons.Right || Auxi_Geometry.Distance(ptMouse_Down, mea.Location) > 3)
+            {
+                return;
+            }
+            GraphicalObject obj = mover[mover.WasCaughtObject].Source;
+            if (obj == ringset)
+            {
+                if (ringset.ParamsForm == null)
+                {
+                    Form_RingSetParams form = new Form_RingSetParams(null);
+                    form.InitParams(ringset, "Ring set", RenewMover);
+                    form.Changed += OnParamsChanged;
+                    form.Show();
+                }
+                else
+                {
+                    ringset.ParamsForm.BringToFront();
+                }
+            }
+            else if (obj == scale && scale.VerParamsForm == null)
             {
                 Form_VerScaleParams form = new Form_VerScaleParams(null);
                 form.InitParams(scale, "Numeric scale", RenewMover);
-                form.Changed += OnScaleChanged;
-                form.Show(this);
+                form.Changed += OnParamsChanged;
+                form.Show();
+            }
+            else if (obj == scaleText && scaleText.ParamsForm == null)
+            {
+                Form_TextScaleParams form = new Form_TextScaleParams(null);
+                form.InitParams(scaleText, "Text scale", RenewMover);
+                form.Changed += OnParamsChanged;
+                form.Show();
             }
         }
 
-        private void OnScaleChanged(object sender, EventArgs e)
+        private void OnParamsChanged(object sender, EventArgs e)
         {
             Invalidate();
         }
@@ -122,7 +159,9 @@ namespace TheoryOfMoveableObjects
             frame.Draw(grfx);
             text.Draw(grfx);
             dframe.Draw(grfx);
+            ringset.Draw(grfx);
             scale.Draw(grfx);
+            scaleText.Draw(grfx);
         }
     }
 }
