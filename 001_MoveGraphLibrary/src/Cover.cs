@@ -167,6 +167,12 @@ namespace MoveGraphLibrary
             cursor = cursorShown;
         }
 
+        // A circle that lets the mouse through (Transparent) or is ignored (None).
+        public CoverNode(int iNode, PointF center, float r, MovementFreedom mf) : this(iNode, center, r, Cursors.Default)
+        {
+            freedom = mf;
+        }
+
         public CoverNode(int iNode, RectangleF rc, MovementFreedom mf, Cursor cursorShown)
         {
             id = iNode;

@@ -983,6 +983,8 @@ namespace MoveGraphLibrary
 
                     if (mover[iCurrCaught].Source is RectSample)
                     {
+                        // btnBasicView heads the mover's list, so the sample's own index comes from rcSamples.
+                        iCurrCaught = rcSamples.IndexOf((RectSample)mover[iCurrCaught].Source);
                         // The caught sample's Y decides its new slot. The samples above it are
                         // scanned for the first one it now sits at or above. If there is none, the
                         // samples below are scanned from the bottom up for the first one it is now
