@@ -188,11 +188,11 @@ namespace Tests
         {
             using (MainForm main = new MainForm())
             {
-                Point ptRing = new Point(560 + 93, 150);
-                main.Mouse(MouseButtons.Right, ptRing, new Point(560, 150 - 93));
+                Point ptRing = new Point(790 + 93, 160);
+                main.Mouse(MouseButtons.Right, ptRing, new Point(790, 160 - 93));
                 Assert.Empty(Application.OpenForms.OfType<Form_RingSetParams>());
-                main.Mouse(MouseButtons.Right, new Point(560, 150 - 93), new Point(561, 150 - 91));
-                main.Mouse(MouseButtons.Right, new Point(560, 150 - 93), new Point(560, 150 - 93));
+                main.Mouse(MouseButtons.Right, new Point(790, 160 - 93), new Point(561, 160 - 91));
+                main.Mouse(MouseButtons.Right, new Point(790, 160 - 93), new Point(790, 160 - 93));
                 Form_RingSetParams[] dlgs = Application.OpenForms.OfType<Form_RingSetParams>().ToArray();
                 Assert.Single(dlgs);
                 dlgs[0].Dispose();
