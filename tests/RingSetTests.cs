@@ -170,8 +170,8 @@ namespace Tests
                 Assert.False(rs.Rings[1].Comments[1].Visible);
                 Assert.Equal(1, renewals);
                 int changesBefore = changes;
-                Find<ComboBox>(dlg, "comboPercentFormat").SelectedIndex = 0;
-                Assert.Equal("None", rs.Rings[1].PercentsFormat);
+                Find<ComboBox>(dlg, "comboPercentFormat").SelectedIndex = 2;
+                Assert.Equal("F2", rs.Rings[1].PercentsFormat);
                 Assert.Equal("F0", rs.Rings[0].PercentsFormat);
                 Assert.Equal(changesBefore + 1, changes);
 
@@ -258,17 +258,17 @@ namespace Tests
         }
 
         [Fact]
-        public void Formats_NoneHidesItsNumberAndAnUnknownOneIsIgnored()
+        public void Formats_ShapeTheSectorTextAndAnUnknownOneIsIgnored()
         {
             RingArea ring = new RingArea(form, new Point(100, 100), 60, 30, new double[] { 1, 3 });
             CommentToRingSector cmnt = ring.Comments[1];
+            Assert.Equal("3 (75%)", cmnt.Text);
             cmnt.PureText = "b";
-            ring.ValuesFormat = "None";
-            Assert.Equal("b\n75%", cmnt.Text);
-            ring.PercentsFormat = "None";
-            Assert.Equal("b", cmnt.Text);
+            ring.ValuesFormat = "F1";
+            ring.PercentsFormat = "F2";
+            Assert.Equal("b\n" + 3.0.ToString("F1") + " (" + 75.0.ToString("F2") + "%)", cmnt.Text);
             ring.ValuesFormat = "X2";
-            Assert.Equal("None", ring.ValuesFormat);
+            Assert.Equal("F1", ring.ValuesFormat);
         }
 
         // a ring that differs from a new one in every stored part
@@ -281,7 +281,7 @@ namespace Tests
             ring.FixedSectorTextsAngles = false;
             ring.EasyToReadOnRotation = false;
             ring.ValuesFormat = "F2";
-            ring.PercentsFormat = "None";
+            ring.PercentsFormat = "F1";
             ring.ChangeColor(2, Color.FromArgb(200, 10, 20, 30));
             CommentToRingSector cmnt = ring.Comments[1];
             cmnt.PureText = "b";

@@ -106,12 +106,12 @@ namespace Tests
         }
 
         [Fact]
-        public void FrameHoldsTicksOnTheirSideWithoutNoneNumbers()
+        public void FrameHoldsTicksOnTheirSide()
         {
             using (Form form = new Form())
             {
                 Scale scale = NewScale(form);
-                scale.ValuesFormat = "None";
+                scale.ShowNumLT = scale.ShowNumInner = scale.ShowNumRB = false;
                 Assert.Equal(Rectangle.FromLTRB(74, 100, 80, 400), scale.Frame);
                 scale.FlipTicks();
                 Assert.Equal(Rectangle.FromLTRB(80, 100, 86, 400), scale.Frame);

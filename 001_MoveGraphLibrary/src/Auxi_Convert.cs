@@ -7,9 +7,9 @@ namespace MoveGraphLibrary
 {
     public static class Auxi_Convert
     {
-        // The formats offered for values and percents; "None" hides them.
-        public static string[] valueformats = new string[] { "None", "F0", "F1", "F2", "F3" };
-        public static string[] percentformats = new string[] { "None", "F0", "F1", "F2" };
+        // The formats offered for values and percents.
+        public static string[] valueformats = new string[] { "F0", "F1", "F2", "F3" };
+        public static string[] percentformats = new string[] { "F0", "F1", "F2" };
 
         public static string ClrToStr(Color clr, ColorStr view)
         {

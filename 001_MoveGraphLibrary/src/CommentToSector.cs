@@ -58,15 +58,13 @@ namespace MoveGraphLibrary
             set { pureText = (value == null) ? "" : value; }
         }
 
-        // The pure text, then the value and the percent; a "None" format leaves its number out.
+        // The pure text, then the value and the percent.
         public override string Text
         {
             get
             {
-                string strVal = (holder.ValuesFormat == "None") ? "" : holder.Values[iSector].ToString(holder.ValuesFormat);
-                string strPerc = (holder.PercentsFormat == "None") ? "" : holder.Percents[iSector].ToString(holder.PercentsFormat) + "%";
-                string numbers = (strVal != "" && strPerc != "") ? strVal + " (" + strPerc + ")" : strVal + strPerc;
-                return (pureText != "" && numbers != "") ? pureText + "\n" + numbers : pureText + numbers;
+                return ((pureText != "") ? pureText + "\n" : "") + holder.Values[iSector].ToString(holder.ValuesFormat)
+                    + " (" + holder.Percents[iSector].ToString(holder.PercentsFormat) + "%)";
             }
             set { PureText = value; }
         }

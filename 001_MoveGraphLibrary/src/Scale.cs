@@ -205,7 +205,7 @@ namespace MoveGraphLibrary
             set { bAdjustRB = value; }
         }
 
-        // One of Auxi_Convert.valueformats; "None" hides the numbers.
+        // One of Auxi_Convert.valueformats.
         public string ValuesFormat
         {
             get { return formatValues; }
@@ -406,10 +406,6 @@ namespace MoveGraphLibrary
         private List<double> NumbersValues()
         {
             List<double> vals = new List<double>();
-            if (formatValues == "None")
-            {
-                return vals;
-            }
             if (bShowNumLT)
             {
                 vals.Add(ValueLT);
