@@ -1251,6 +1251,8 @@ namespace MoveGraphLibrary
           int i0 = mover.WasCaughtObject;
           if (mover[i0].Source is RectSample)
             {
+            // btnBasicView heads the mover's list, so the sample's own index comes from rcSamples.
+            i0 = rcSamples.IndexOf((RectSample)mover[i0].Source);
             // Finds the dragged sample's new slot by its Y. For samples at Y 50, 100, 150, 200,
             // dropping sample 3 at Y 120 stops the first loop at i = 2; dropping sample 0 at Y 170
             // falls to the second loop, which stops at i = 2.
