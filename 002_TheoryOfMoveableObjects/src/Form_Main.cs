@@ -22,6 +22,7 @@ namespace TheoryOfMoveableObjects
         private ListBox listItems;
         private CheckBox checkItem;
         private RingSet ringset;
+        private PieChart pie;
         private Scale scale;
         private TextScale scaleText;
 
@@ -57,6 +58,9 @@ namespace TheoryOfMoveableObjects
                 new double[][] { new double[] { 3, 5, 2, 4 }, new double[] { 6, 1, 3 } });
             ringset.AddComment(90, 15, "Ring set", Font, 0, Color.DarkGreen);
 
+            pie = new PieChart(this, new Point(190, 430), 100, new double[] { 3, 5, 2, 7, 4 });
+            pie.AddComment(new CommentToCircle(this, pie.Center, pie.Radius, -90, 20, "Pie chart", Font, 0, ForeColor));
+
             scale = new Scale(this, new Rectangle(450, 280, 240, 280), LineDir.Ver, 700, 100, 0);
             scaleText = new TextScale(this, new Rectangle(400, 440, 360, 120), LineDir.Hor,
                 new string[] { "Spring", "Summer", "Autumn", "Winter" });
@@ -85,6 +89,9 @@ namespace TheoryOfMoveableObjects
             }
             foreach (CommentToRing cmnt in ringset.Comments) if (cmnt.Visible) mover.Add(cmnt);
             mover.Add(ringset);
+            foreach (CommentToCircleSector cmnt in pie.SectorComments) if (cmnt.Visible) mover.Add(cmnt);
+            foreach (CommentToCircle cmnt in pie.Comments) if (cmnt.Visible) mover.Add(cmnt);
+            mover.Add(pie);
             foreach (CommentToRect cmnt in scale.Comments) if (cmnt.Visible) mover.Add(cmnt);
             mover.Add(scale);
             foreach (CommentToRect cmnt in scaleText.Comments) if (cmnt.Visible) mover.Add(cmnt);
@@ -132,6 +139,20 @@ namespace TheoryOfMoveableObjects
                     ringset.ParamsForm.BringToFront();
                 }
             }
+            else if (obj == pie)
+            {
+                if (pie.ParamsForm == null)
+                {
+                    Form_PieChartParams form = new Form_PieChartParams(null);
+                    form.InitParams(pie, "Pie chart", RenewMover);
+                    form.Changed += OnParamsChanged;
+                    form.Show();
+                }
+                else
+                {
+                    pie.ParamsForm.BringToFront();
+                }
+            }
             else if (obj == scale && scale.VerParamsForm == null)
             {
                 Form_VerScaleParams form = new Form_VerScaleParams(null);
@@ -160,6 +181,7 @@ namespace TheoryOfMoveableObjects
             text.Draw(grfx);
             dframe.Draw(grfx);
             ringset.Draw(grfx);
+            pie.Draw(grfx);
             scale.Draw(grfx);
             scaleText.Draw(grfx);
         }
