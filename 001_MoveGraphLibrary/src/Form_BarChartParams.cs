@@ -502,6 +502,7 @@ namespace MoveGraphLibrary
             BorderShowRectangles();
             CreateColorSamples();
             CreateFiller();
+            RenewMover();
 
             panelBorderStyle.Invalidate();
             panelBorderShow.Invalidate();

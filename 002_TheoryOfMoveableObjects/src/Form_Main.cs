@@ -22,8 +22,7 @@ namespace TheoryOfMoveableObjects
         private ListBox listItems;
         private CheckBox checkItem;
         private RingSet ringset;
-        private Scale scale;
-        private TextScale scaleText;
+        private BarChart barchart;
 
         public Form_Main()
         {
@@ -57,9 +56,10 @@ namespace TheoryOfMoveableObjects
                 new double[][] { new double[] { 3, 5, 2, 4 }, new double[] { 6, 1, 3 } });
             ringset.AddComment(90, 15, "Ring set", Font, 0, Color.DarkGreen);
 
-            scale = new Scale(this, new Rectangle(450, 280, 240, 280), LineDir.Ver, 700, 100, 0);
-            scaleText = new TextScale(this, new Rectangle(400, 440, 360, 120), LineDir.Hor,
+            barchart = new BarChart(this, new Rectangle(470, 330, 410, 290),
+                new double[][] { new double[] { 12, 25, 18, 7 }, new double[] { 8, 30, 22, -4 }, new double[] { 15, 20, 10, 5 } },
                 new string[] { "Spring", "Summer", "Autumn", "Winter" });
+            barchart.AddComment(0.5, -0.08, "Bar chart", Font, 0, Color.DarkBlue);
 
             mover = new Mover(this);
             mover.Clipping = Clipping.Safe;
@@ -85,10 +85,18 @@ namespace TheoryOfMoveableObjects
             }
             foreach (CommentToRing cmnt in ringset.Comments) if (cmnt.Visible) mover.Add(cmnt);
             mover.Add(ringset);
-            foreach (CommentToRect cmnt in scale.Comments) if (cmnt.Visible) mover.Add(cmnt);
-            mover.Add(scale);
-            foreach (CommentToRect cmnt in scaleText.Comments) if (cmnt.Visible) mover.Add(cmnt);
-            mover.Add(scaleText);
+            foreach (CommentToRect cmnt in barchart.Comments) if (cmnt.Visible) mover.Add(cmnt);
+            if (barchart.ShowNumScale)
+            {
+                foreach (CommentToRect cmnt in barchart.NumScale.Comments) if (cmnt.Visible) mover.Add(cmnt);
+                mover.Add(barchart.NumScale);
+            }
+            if (barchart.ShowTextScale)
+            {
+                foreach (CommentToRect cmnt in barchart.TextScale.Comments) if (cmnt.Visible) mover.Add(cmnt);
+                mover.Add(barchart.TextScale);
+            }
+            mover.Add(barchart);
         }
 
         private void OnMouseDown(object sender, MouseEventArgs mea)
@@ -132,17 +140,24 @@ namespace TheoryOfMoveableObjects
                     ringset.ParamsForm.BringToFront();
                 }
             }
-            else if (obj == scale && scale.VerParamsForm == null)
+            else if (obj == barchart && barchart.ParamsForm == null)
             {
-                Form_VerScaleParams form = new Form_VerScaleParams(null);
-                form.InitParams(scale, "Numeric scale", RenewMover);
+                Form_BarChartParams form = new Form_BarChartParams(null);
+                form.InitParams(barchart, "Bar chart", RenewMover);
                 form.Changed += OnParamsChanged;
                 form.Show();
             }
-            else if (obj == scaleText && scaleText.ParamsForm == null)
+            else if (obj == barchart.NumScale && barchart.NumScale.VerParamsForm == null)
+            {
+                Form_VerScaleParams form = new Form_VerScaleParams(null);
+                form.InitParams(barchart.NumScale, "Numeric scale", RenewMover);
+                form.Changed += OnParamsChanged;
+                form.Show();
+            }
+            else if (obj == barchart.TextScale && barchart.TextScale.ParamsForm == null)
             {
                 Form_TextScaleParams form = new Form_TextScaleParams(null);
-                form.InitParams(scaleText, "Text scale", RenewMover);
+                form.InitParams(barchart.TextScale, "Text scale", RenewMover);
                 form.Changed += OnParamsChanged;
                 form.Show();
             }
@@ -160,8 +175,7 @@ namespace TheoryOfMoveableObjects
             text.Draw(grfx);
             dframe.Draw(grfx);
             ringset.Draw(grfx);
-            scale.Draw(grfx);
-            scaleText.Draw(grfx);
+            barchart.Draw(grfx);
         }
     }
 }
