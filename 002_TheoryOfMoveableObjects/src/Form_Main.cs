@@ -23,8 +23,7 @@ namespace TheoryOfMoveableObjects
         private CheckBox checkItem;
         private RingSet ringset;
         private PieChart pie;
-        private Scale scale;
-        private TextScale scaleText;
+        private BarChart barchart;
 
         public Form_Main()
         {
@@ -61,9 +60,10 @@ namespace TheoryOfMoveableObjects
             pie = new PieChart(this, new Point(190, 430), 100, new double[] { 3, 5, 2, 7, 4 });
             pie.AddComment(new CommentToCircle(this, pie.Center, pie.Radius, -90, 20, "Pie chart", Font, 0, ForeColor));
 
-            scale = new Scale(this, new Rectangle(450, 280, 240, 280), LineDir.Ver, 700, 100, 0);
-            scaleText = new TextScale(this, new Rectangle(400, 440, 360, 120), LineDir.Hor,
+            barchart = new BarChart(this, new Rectangle(470, 330, 410, 290),
+                new double[][] { new double[] { 12, 25, 18, 7 }, new double[] { 8, 30, 22, -4 }, new double[] { 15, 20, 10, 5 } },
                 new string[] { "Spring", "Summer", "Autumn", "Winter" });
+            barchart.AddComment(0.5, -0.08, "Bar chart", Font, 0, Color.DarkBlue);
 
             mover = new Mover(this);
             mover.Clipping = Clipping.Safe;
@@ -92,10 +92,18 @@ namespace TheoryOfMoveableObjects
             foreach (CommentToCircleSector cmnt in pie.SectorComments) if (cmnt.Visible) mover.Add(cmnt);
             foreach (CommentToCircle cmnt in pie.Comments) if (cmnt.Visible) mover.Add(cmnt);
             mover.Add(pie);
-            foreach (CommentToRect cmnt in scale.Comments) if (cmnt.Visible) mover.Add(cmnt);
-            mover.Add(scale);
-            foreach (CommentToRect cmnt in scaleText.Comments) if (cmnt.Visible) mover.Add(cmnt);
-            mover.Add(scaleText);
+            foreach (CommentToRect cmnt in barchart.Comments) if (cmnt.Visible) mover.Add(cmnt);
+            if (barchart.ShowNumScale)
+            {
+                foreach (CommentToRect cmnt in barchart.NumScale.Comments) if (cmnt.Visible) mover.Add(cmnt);
+                mover.Add(barchart.NumScale);
+            }
+            if (barchart.ShowTextScale)
+            {
+                foreach (CommentToRect cmnt in barchart.TextScale.Comments) if (cmnt.Visible) mover.Add(cmnt);
+                mover.Add(barchart.TextScale);
+            }
+            mover.Add(barchart);
         }
 
         private void OnMouseDown(object sender, MouseEventArgs mea)
@@ -153,17 +161,24 @@ namespace TheoryOfMoveableObjects
                     pie.ParamsForm.BringToFront();
                 }
             }
-            else if (obj == scale && scale.VerParamsForm == null)
+            else if (obj == barchart && barchart.ParamsForm == null)
             {
-                Form_VerScaleParams form = new Form_VerScaleParams(null);
-                form.InitParams(scale, "Numeric scale", RenewMover);
+                Form_BarChartParams form = new Form_BarChartParams(null);
+                form.InitParams(barchart, "Bar chart", RenewMover);
                 form.Changed += OnParamsChanged;
                 form.Show();
             }
-            else if (obj == scaleText && scaleText.ParamsForm == null)
+            else if (obj == barchart.NumScale && barchart.NumScale.VerParamsForm == null)
+            {
+                Form_VerScaleParams form = new Form_VerScaleParams(null);
+                form.InitParams(barchart.NumScale, "Numeric scale", RenewMover);
+                form.Changed += OnParamsChanged;
+                form.Show();
+            }
+            else if (obj == barchart.TextScale && barchart.TextScale.ParamsForm == null)
             {
                 Form_TextScaleParams form = new Form_TextScaleParams(null);
-                form.InitParams(scaleText, "Text scale", RenewMover);
+                form.InitParams(barchart.TextScale, "Text scale", RenewMover);
                 form.Changed += OnParamsChanged;
                 form.Show();
             }
@@ -182,8 +197,7 @@ namespace TheoryOfMoveableObjects
             dframe.Draw(grfx);
             ringset.Draw(grfx);
             pie.Draw(grfx);
-            scale.Draw(grfx);
-            scaleText.Draw(grfx);
+            barchart.Draw(grfx);
         }
     }
 }
