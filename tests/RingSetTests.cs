@@ -40,7 +40,7 @@ namespace Tests
         // where a sector's text stands by default: mid-sector, at 0.8 of the ring's width
         private static Point MidSector(RingArea ring, int i)
         {
-            return CommentBase.PolarPoint(ring.Center, ring.SectorStartAngle(i) + ring.SweepAngles[i] / 2,
+            return Auxi_Geometry.PolarPoint(ring.Center, ring.SectorStartAngle(i) + ring.SweepAngles[i] / 2,
                 ring.InnerRadius + 0.8 * ring.Width);
         }
 

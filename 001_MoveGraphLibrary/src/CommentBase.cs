@@ -78,11 +78,8 @@ namespace MoveGraphLibrary
         // The rectangle around the turned text.
         public override void DefineCover()
         {
-            SizeF size = Auxi_Geometry.MeasureString(form, string.IsNullOrEmpty(Text) ? " " : Text, font);
-            double cos = Math.Abs(Math.Cos(angle)), sin = Math.Abs(Math.Sin(angle));
-            int halfW = Convert.ToInt32((size.Width * cos + size.Height * sin) / 2);
-            int halfH = Convert.ToInt32((size.Width * sin + size.Height * cos) / 2);
-            cover = new Cover(new Rectangle(ptAnchor.X - halfW, ptAnchor.Y - halfH, 2 * halfW, 2 * halfH), Resizing.None);
+            cover = new Cover(Auxi_Geometry.TextRect(form, string.IsNullOrEmpty(Text) ? " " : Text, font,
+                Auxi_Convert.RadianToDegree(angle), ptAnchor, TextBasis.M), Resizing.None);
         }
 
         public override void Move(int dx, int dy)
@@ -99,24 +96,10 @@ namespace MoveGraphLibrary
             }
             if (mb == MouseButtons.Right)
             {
-                // The turn of the mouse around the middle of the text since its last point.
-                Angle = angle + AngleFrom(ptAnchor, ptM) - AngleFrom(ptAnchor, new Point(ptM.X - dx, ptM.Y - dy));
+                Angle = angle + Auxi_Geometry.TurnAngle(ptAnchor, ptM, dx, dy);
                 return true;
             }
             return false;
-        }
-
-        // Angle (radians, counterclockwise on the screen) of the direction from ptFrom to pt.
-        public static double AngleFrom(Point ptFrom, Point pt)
-        {
-            return Math.Atan2(ptFrom.Y - pt.Y, pt.X - ptFrom.X);
-        }
-
-        // The point at the angle (radians, counterclockwise) and the distance from the centre.
-        public static Point PolarPoint(Point ptCenter, double angleRadian, double distance)
-        {
-            return new Point(ptCenter.X + Convert.ToInt32(distance * Math.Cos(angleRadian)),
-                ptCenter.Y - Convert.ToInt32(distance * Math.Sin(angleRadian)));
         }
     }
 }

@@ -28,13 +28,13 @@ namespace MoveGraphLibrary
         {
             ptCenter = center;
             radius = r;
-            ptAnchor = PolarPoint(ptCenter, posAngle, radius + distance);
+            ptAnchor = Auxi_Geometry.PolarPoint(ptCenter, posAngle, radius + distance);
         }
 
         public override void Move(int dx, int dy)
         {
             base.Move(dx, dy);
-            posAngle = AngleFrom(ptCenter, ptAnchor);
+            posAngle = Auxi_Geometry.AngleFrom(ptCenter, ptAnchor);
             distance = Math.Sqrt(Math.Pow(ptAnchor.X - ptCenter.X, 2) + Math.Pow(ptAnchor.Y - ptCenter.Y, 2)) - radius;
         }
     }

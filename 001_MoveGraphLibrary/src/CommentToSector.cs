@@ -77,7 +77,7 @@ namespace MoveGraphLibrary
 
         public void NewSectorParams(Point ptCenter, int rInner, int rOuter, double sectorStartAngle)
         {
-            ptAnchor = PolarPoint(ptCenter, sectorStartAngle + angleFromStart, rInner + coef * (rOuter - rInner));
+            ptAnchor = Auxi_Geometry.PolarPoint(ptCenter, sectorStartAngle + angleFromStart, rInner + coef * (rOuter - rInner));
         }
 
         // The sweeps have changed their sign with the drawing direction.
@@ -109,7 +109,7 @@ namespace MoveGraphLibrary
             Point ptCenter = holder.Center;
             double dist = Math.Sqrt(Math.Pow(ptAnchor.X - ptCenter.X, 2) + Math.Pow(ptAnchor.Y - ptCenter.Y, 2));
             coef = (dist - holder.InnerRadius) / (holder.OuterRadius - holder.InnerRadius);
-            angleFromStart = AngleFrom(ptCenter, ptAnchor) - holder.SectorStartAngle(iSector);
+            angleFromStart = Auxi_Geometry.AngleFrom(ptCenter, ptAnchor) - holder.SectorStartAngle(iSector);
             // The same turn, taken the short way round.
             angleFromStart = Math.IEEERemainder(angleFromStart, 2 * Math.PI);
         }

@@ -200,8 +200,7 @@ namespace MoveGraphLibrary
             }
             if (mb == MouseButtons.Right)
             {
-                double turn = CommentBase.AngleFrom(ptCenter, ptM) - CommentBase.AngleFrom(ptCenter, new Point(ptM.X - dx, ptM.Y - dy));
-                startAngle = Auxi_Common.LimitedRadian(startAngle + turn);
+                startAngle = Auxi_Common.LimitedRadian(startAngle + Auxi_Geometry.TurnAngle(ptCenter, ptM, dx, dy));
                 foreach (CommentToCircleSector cmnt in sectorComments) cmnt.RingRotated();
                 return true;
             }

@@ -111,7 +111,7 @@ namespace MoveGraphLibrary
             {
                 // the turn of the mouse around the centre since its last point turns all the rings
                 Point ptC = rings[0].Center;
-                double delta = CommentBase.AngleFrom(ptC, ptM) - CommentBase.AngleFrom(ptC, new Point(ptM.X - dx, ptM.Y - dy));
+                double delta = Auxi_Geometry.TurnAngle(ptC, ptM, dx, dy);
                 foreach (RingArea ring in rings) ring.StartingAngle = ring.StartingAngle + delta;
                 return true;
             }

@@ -424,22 +424,8 @@ namespace MoveGraphLibrary
         // The rectangle around the turned text of the number.
         private Rectangle NumberRect(double val)
         {
-            SizeF size = Auxi_Geometry.MeasureString(form, val.ToString(formatValues), font);
-            Point pt = LinePoint(val) + new Size(rotCenterXshift, rotCenterYshift);
-            double x0 = -size.Width * ((int)rotationCenter % 3) / 2, y0 = -size.Height * ((int)rotationCenter / 3) / 2;
-            double cos = Math.Cos(angleNumbers), sin = Math.Sin(angleNumbers);
-            double xMin = double.MaxValue, yMin = double.MaxValue, xMax = double.MinValue, yMax = double.MinValue;
-            for (int i = 0; i < 4; i++)
-            {
-                double x = x0 + (i % 2) * size.Width, y = y0 + (i / 2) * size.Height;
-                double xTurned = x * cos + y * sin, yTurned = y * cos - x * sin;
-                xMin = Math.Min(xMin, xTurned);
-                yMin = Math.Min(yMin, yTurned);
-                xMax = Math.Max(xMax, xTurned);
-                yMax = Math.Max(yMax, yTurned);
-            }
-            return Rectangle.FromLTRB(pt.X + (int)Math.Floor(xMin), pt.Y + (int)Math.Floor(yMin),
-                pt.X + (int)Math.Ceiling(xMax), pt.Y + (int)Math.Ceiling(yMax));
+            return Auxi_Geometry.TextRect(form, val.ToString(formatValues), font, NumbersAngle,
+                LinePoint(val) + new Size(rotCenterXshift, rotCenterYshift), rotationCenter);
         }
 
         public void Draw(Graphics grfx)

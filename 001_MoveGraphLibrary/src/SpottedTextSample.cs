@@ -113,8 +113,7 @@ namespace MoveGraphLibrary
             }
             if (mb == MouseButtons.Right)
             {
-                angle = Auxi_Common.LimitedRadian(angle + CommentBase.AngleFrom(ptAnchor, ptM)
-                    - CommentBase.AngleFrom(ptAnchor, new Point(ptM.X - dx, ptM.Y - dy)));
+                angle = Auxi_Common.LimitedRadian(angle + Auxi_Geometry.TurnAngle(ptAnchor, ptM, dx, dy));
                 return true;
             }
             return false;

@@ -241,25 +241,7 @@ namespace MoveGraphLibrary
         // the rectangle around text i turned around its basis point
         private Rectangle TextRect(int i)
         {
-            SizeF size = Auxi_Geometry.MeasureString(form, texts[i], font);
-            Point pt = TextBasisPoint(i);
-            double x0 = -size.Width * ((int)basis % 3) / 2;
-            double y0 = -size.Height * ((int)basis / 3) / 2;
-            double cos = Math.Cos(angleTexts), sin = Math.Sin(angleTexts);
-            double xMin = double.MaxValue, yMin = double.MaxValue, xMax = double.MinValue, yMax = double.MinValue;
-            foreach (double x in new double[] { x0, x0 + size.Width })
-            {
-                foreach (double y in new double[] { y0, y0 + size.Height })
-                {
-                    double xS = x * cos + y * sin, yS = y * cos - x * sin;
-                    xMin = Math.Min(xMin, xS);
-                    xMax = Math.Max(xMax, xS);
-                    yMin = Math.Min(yMin, yS);
-                    yMax = Math.Max(yMax, yS);
-                }
-            }
-            return Rectangle.FromLTRB(pt.X + (int)Math.Floor(xMin), pt.Y + (int)Math.Floor(yMin),
-                                      pt.X + (int)Math.Ceiling(xMax), pt.Y + (int)Math.Ceiling(yMax));
+            return Auxi_Geometry.TextRect(form, texts[i], font, TextsAngle, TextBasisPoint(i), basis);
         }
         public void Draw(Graphics grfx)
         {
