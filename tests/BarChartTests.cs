@@ -27,13 +27,6 @@ namespace Tests
                 new double[][] { new double[] { 10, 20 }, new double[] { -10, 5 } }, new string[] { "a", "b" });
         }
 
-        private static void Drag(Mover mover, Point ptFrom, Point ptTo)
-        {
-            Assert.True(mover.Catch(ptFrom));
-            mover.Move(ptTo);
-            mover.Release();
-        }
-
         private static void Invoke(object obj, string method, object arg)
         {
             obj.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { arg.GetType() }, null)
@@ -123,16 +116,16 @@ namespace Tests
             mover.Add(chart.TextScale);
             mover.Add(chart);
 
-            Drag(mover, new Point(250, 60), new Point(270, 70));
+            MoverTests.Drag(mover, new Point(250, 60), new Point(270, 70), MouseButtons.Left);
             Assert.Equal(new Rectangle(120, 60, 200, 100), chart.MainArea.Area);
             Assert.Equal(new Rectangle(120, 60, 0, 100), chart.NumScale.LineRect);
             Assert.Equal(new Rectangle(120, 160, 200, 1), chart.TextScale.LineRect);
             Assert.Equal(new Point(220, 40), cmnt.AnchorPoint);
             Assert.Equal(93, chart.NumScale.Coordinate(10));
 
-            Drag(mover, new Point(117, 100), new Point(100, 110));
-            Drag(mover, new Point(200, 162), new Point(210, 174));
-            Drag(mover, new Point(220, 40), new Point(230, 35));
+            MoverTests.Drag(mover, new Point(117, 100), new Point(100, 110), MouseButtons.Left);
+            MoverTests.Drag(mover, new Point(200, 162), new Point(210, 174), MouseButtons.Left);
+            MoverTests.Drag(mover, new Point(220, 40), new Point(230, 35), MouseButtons.Left);
             Assert.Equal(new Rectangle(120, 60, 200, 100), chart.MainArea.Area);
             Assert.Equal(new Rectangle(103, 60, 0, 100), chart.NumScale.LineRect);
             Assert.Equal(new Rectangle(120, 172, 200, 1), chart.TextScale.LineRect);

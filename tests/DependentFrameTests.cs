@@ -205,34 +205,22 @@ namespace Tests
         {
             using (Form_Main form = new Form_Main())
             {
-                DependentFrame df = (DependentFrame)typeof(Form_Main).GetField("dframe", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                DependentFrame df = MoverTests.Field<DependentFrame>(form, "dframe");
                 Rectangle rcFrame = df.RectAround;
                 Control list = df.Elements[1].FramedControl.Control;
                 Point ptList = list.Location;
 
-                Drag(form, new Point(rcFrame.Right - 2, rcFrame.Bottom - 2), new Size(20, 30));
+                Point pt = new Point(rcFrame.Right - 2, rcFrame.Bottom - 2);
+                MoverTests.Drag(form, pt, pt + new Size(20, 30), MouseButtons.Left);
                 Assert.Equal(ptList + new Size(20, 30), list.Location);
 
                 Rectangle rcList = list.Bounds;
-                Drag(form, new Point(rcList.Right + 3, rcList.Top + rcList.Height / 2), new Size(80, 0));
+                pt = new Point(rcList.Right + 3, rcList.Top + rcList.Height / 2);
+                MoverTests.Drag(form, pt, pt + new Size(80, 0), MouseButtons.Left);
                 Assert.Equal(rcList.Width + 80, list.Width);
                 // the cover shows that the form has renewed the frame (3 pixels wider than the frame)
                 Assert.Equal(list.Right + df.SideSpaces[2] + 3, df.Cover[0].Rectangle.Right);
             }
-        }
-
-        // Raises the form's own mouse events.
-        private static void Drag(Form form, Point pt, Size shift)
-        {
-            Raise(form, "OnMouseDown", pt);
-            Raise(form, "OnMouseMove", pt + shift);
-            Raise(form, "OnMouseUp", pt + shift);
-        }
-
-        private static void Raise(Form form, string method, Point pt)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0) });
         }
     }
 }

@@ -24,6 +24,13 @@ namespace Tests
             Mouse(form, "OnMouseUp", mb, to);
         }
 
+        internal static void Drag(Mover mover, Point from, Point to, MouseButtons mb)
+        {
+            Assert.True(mover.Catch(from, mb, true));
+            mover.Move(to);
+            mover.Release();
+        }
+
         internal static T Field<T>(object obj, string name)
         {
             return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);

@@ -14,25 +14,9 @@ namespace Tests
     {
         private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        private static T Field<T>(object obj, string name)
-        {
-            return (T)obj.GetType().GetField(name, Hidden).GetValue(obj);
-        }
-
         private static void Call(object obj, string name, params object[] args)
         {
             obj.GetType().GetMethods(Hidden).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(obj, args);
-        }
-
-        // Press, move in steps and release, as the mouse does on the form.
-        private static void Drag(Form form, MouseButtons button, Point from, Point to)
-        {
-            Call(form, "OnMouseDown", form, new MouseEventArgs(button, 1, from.X, from.Y, 0));
-            for (int k = 1; k <= 4; k++)
-            {
-                Call(form, "OnMouseMove", form, new MouseEventArgs(button, 0, from.X + (to.X - from.X) * k / 4, from.Y + (to.Y - from.Y) * k / 4, 0));
-            }
-            Call(form, "OnMouseUp", form, new MouseEventArgs(button, 1, to.X, to.Y, 0));
         }
 
         private static Point Middle(GraphicalObject obj)
@@ -46,15 +30,15 @@ namespace Tests
         {
             using (Form_Main form = new Form_Main())
             {
-                PieChart pie = Field<PieChart>(form, "pie");
+                PieChart pie = MoverTests.Field<PieChart>(form, "pie");
                 Point center = pie.Center, text0 = Middle(pie.SectorComments[0]), note = Middle(pie.Comments[0]);
-                Drag(form, MouseButtons.Left, new Point(center.X - 10, center.Y - 5), new Point(center.X + 30, center.Y - 25));
+                MoverTests.Drag(form, new Point(center.X - 10, center.Y - 5), new Point(center.X + 30, center.Y - 25), MouseButtons.Left);
                 Assert.Equal(new Point(center.X + 40, center.Y - 20), pie.Center);
                 Assert.Equal(new Point(text0.X + 40, text0.Y - 20), Middle(pie.SectorComments[0]));
                 Assert.Equal(new Point(note.X + 40, note.Y - 20), Middle(pie.Comments[0]));
 
                 text0 = Middle(pie.SectorComments[0]);
-                Drag(form, MouseButtons.Left, text0, new Point(text0.X + 12, text0.Y + 8));
+                MoverTests.Drag(form, text0, new Point(text0.X + 12, text0.Y + 8), MouseButtons.Left);
                 Assert.Equal(new Point(center.X + 40, center.Y - 20), pie.Center);
                 Assert.Equal(new Point(text0.X + 12, text0.Y + 8), Middle(pie.SectorComments[0]));
             }
@@ -66,12 +50,12 @@ namespace Tests
             using (Form_Main form = new Form_Main())
             using (Form_PieChartParams dialog = new Form_PieChartParams(null))
             {
-                PieChart pie = Field<PieChart>(form, "pie");
+                PieChart pie = MoverTests.Field<PieChart>(form, "pie");
                 dialog.InitParams(pie, "Pie", null);
                 Point c = pie.Center;
-                Drag(form, MouseButtons.Right, new Point(c.X + 60, c.Y - 5), new Point(c.X + 5, c.Y - 60));
+                MoverTests.Drag(form, new Point(c.X + 60, c.Y - 5), new Point(c.X + 5, c.Y - 60), MouseButtons.Right);
                 Assert.InRange(((ISectorsHolder)pie).StartingAngle, 1.3, 1.7);
-                Drag(form, MouseButtons.Right, new Point(c.X - 40, c.Y + 5), new Point(c.X - 38, c.Y + 6));
+                MoverTests.Drag(form, new Point(c.X - 40, c.Y + 5), new Point(c.X - 38, c.Y + 6), MouseButtons.Right);
                 Assert.Same(dialog, pie.ParamsForm);
             }
         }
@@ -81,8 +65,8 @@ namespace Tests
         {
             using (Form_Main form = new Form_Main())
             {
-                PieChart pie = Field<PieChart>(form, "pie");
-                Mover mover = Field<Mover>(form, "mover");
+                PieChart pie = MoverTests.Field<PieChart>(form, "pie");
+                Mover mover = MoverTests.Field<Mover>(form, "mover");
                 int count = mover.Count;
                 pie.SectorComments[1].Visible = false;
                 pie.Comments[0].Visible = false;
@@ -102,15 +86,15 @@ namespace Tests
                 dialog.InitParams(pie, "Pie", delegate { });
                 dialog.Changed += delegate { changes++; };
 
-                Field<ComboBox>(dialog, "comboValueFormat").SelectedIndex = Array.IndexOf(Auxi_Convert.valueformats, "F1");
-                Field<CheckBox>(dialog, "checkBorders").Checked = true;
+                MoverTests.Field<ComboBox>(dialog, "comboValueFormat").SelectedIndex = Array.IndexOf(Auxi_Convert.valueformats, "F1");
+                MoverTests.Field<CheckBox>(dialog, "checkBorders").Checked = true;
                 // the list keeps a selection once its window exists
-                IntPtr handle = Field<ListView>(dialog, "listSectorComments").Handle;
+                IntPtr handle = MoverTests.Field<ListView>(dialog, "listSectorComments").Handle;
                 dialog.SelectSector(1);
-                Assert.Equal(1, Field<ListView>(dialog, "listSectorComments").SelectedIndices[0]);
-                Field<TextBox>(dialog, "textNewSectorText").Text = "Beta ";
+                Assert.Equal(1, MoverTests.Field<ListView>(dialog, "listSectorComments").SelectedIndices[0]);
+                MoverTests.Field<TextBox>(dialog, "textNewSectorText").Text = "Beta ";
                 Call(dialog, "Click_btnModifySectorText", dialog, EventArgs.Empty);
-                Field<TextBox>(dialog, "textNewComment").Text = "Note";
+                MoverTests.Field<TextBox>(dialog, "textNewComment").Text = "Note";
                 Call(dialog, "Click_btnAddComment", dialog, EventArgs.Empty);
 
                 Assert.Equal("Beta\n" + 3.0.ToString("F1") + " (75%)", pie.SectorComments[1].Text);
@@ -132,9 +116,9 @@ namespace Tests
                 pie.SectorComments[2].Color = Color.Red;
                 Color clrLast = pie.Colors[2];
                 dialog.InitParams(pie, "Pie", null);
-                List<RectSample> samples = Field<List<RectSample>>(dialog, "rcSamples");
+                List<RectSample> samples = MoverTests.Field<List<RectSample>>(dialog, "rcSamples");
 
-                Drag(dialog, MouseButtons.Left, samples[2].Center, new Point(samples[2].X, samples[0].Y - 5));
+                MoverTests.Drag(dialog, samples[2].Center, new Point(samples[2].X, samples[0].Y - 5), MouseButtons.Left);
 
                 Assert.Equal(clrLast, pie.Colors[0]);
                 Assert.Equal(Color.Red, pie.SectorComments[0].Color);
@@ -155,9 +139,9 @@ namespace Tests
                 pie.ImmutableParams = Immutable.Comments;
                 dialogImmutable.InitParams(pie, "Pie", delegate { });
 
-                Assert.False(Field<Button>(dialogNoRenew, "btnAdd").Enabled);
-                Assert.False(Field<Button>(dialogImmutable, "btnAdd").Enabled);
-                Assert.True(Field<Button>(dialogFree, "btnAdd").Enabled);
+                Assert.False(MoverTests.Field<Button>(dialogNoRenew, "btnAdd").Enabled);
+                Assert.False(MoverTests.Field<Button>(dialogImmutable, "btnAdd").Enabled);
+                Assert.True(MoverTests.Field<Button>(dialogFree, "btnAdd").Enabled);
             }
         }
 

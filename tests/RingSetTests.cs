@@ -44,13 +44,6 @@ namespace Tests
                 ring.InnerRadius + 0.8 * ring.Width);
         }
 
-        private static void Drag(Mover mover, Point ptFrom, MouseButtons mb, Point ptTo)
-        {
-            Assert.True(mover.Catch(ptFrom, mb, true));
-            mover.Move(ptTo);
-            mover.Release();
-        }
-
         private static T Find<T>(Form frm, string name) where T : Control
         {
             return (T)frm.Controls.Find(name, true)[0];
@@ -102,18 +95,18 @@ namespace Tests
             CommentToRingSector text = rs.Rings[1].Comments[0];
             Point ptText = Anchor(text), ptFree = Anchor(rs.Comments[0]);
 
-            Drag(mover, new Point(300, 200), MouseButtons.Left, new Point(310, 205));
+            MoverTests.Drag(mover, new Point(300, 200), new Point(310, 205), MouseButtons.Left);
             Assert.Equal(new Point(210, 205), rs.Rings[0].Center);
             Assert.Equal(new Point(ptText.X + 10, ptText.Y + 5), Anchor(text));
             Assert.Equal(new Point(ptFree.X + 10, ptFree.Y + 5), Anchor(rs.Comments[0]));
 
-            Drag(mover, new Point(310, 205), MouseButtons.Right, new Point(210, 105));
+            MoverTests.Drag(mover, new Point(310, 205), new Point(210, 105), MouseButtons.Right);
             Assert.Equal(Math.PI / 2, rs.Rings[0].StartingAngle, 6);
             Assert.Equal(Math.PI / 2, rs.Rings[1].StartingAngle, 6);
             Assert.Equal(MidSector(rs.Rings[1], 0), Anchor(text));
 
             Point pt = Anchor(text);
-            Drag(mover, pt, MouseButtons.Left, new Point(pt.X - 8, pt.Y));
+            MoverTests.Drag(mover, pt, new Point(pt.X - 8, pt.Y), MouseButtons.Left);
             Assert.Equal(new Point(210, 205), rs.Rings[0].Center);
             Assert.Equal(new Point(pt.X - 8, pt.Y), Anchor(text));
         }
@@ -191,7 +184,7 @@ namespace Tests
                 Point ptRing = new Point(790 + 93, 160);
                 main.Mouse(MouseButtons.Right, ptRing, new Point(790, 160 - 93));
                 Assert.Empty(Application.OpenForms.OfType<Form_RingSetParams>());
-                main.Mouse(MouseButtons.Right, new Point(790, 160 - 93), new Point(561, 160 - 91));
+                main.Mouse(MouseButtons.Right, new Point(790, 160 - 93), new Point(791, 160 - 91));
                 main.Mouse(MouseButtons.Right, new Point(790, 160 - 93), new Point(790, 160 - 93));
                 Form_RingSetParams[] dlgs = Application.OpenForms.OfType<Form_RingSetParams>().ToArray();
                 Assert.Single(dlgs);

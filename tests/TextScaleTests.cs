@@ -16,12 +16,6 @@ namespace Tests
             return Point.Round(new PointF(rc.X + rc.Width / 2, rc.Y + rc.Height / 2));
         }
 
-        private static void Mouse(Form form, string method, MouseButtons button, Point pt)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null,
-                new Type[] { typeof(MouseEventArgs) }, null).Invoke(form, new object[] { new MouseEventArgs(button, 1, pt.X, pt.Y, 0) });
-        }
-
         [Fact]
         public void DialogPlacesTextsWhereTheSampleSpotIsPressed()
         {
@@ -32,15 +26,14 @@ namespace Tests
                 form.InitParams(scale, "Text scale", delegate { });
                 int changed = 0;
                 form.Changed += delegate { changed++; };
-                SpottedTextSample sample = (SpottedTextSample)typeof(Form_TextScaleParams)
-                    .GetField("spottedSample", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                SpottedTextSample sample = MoverTests.Field<SpottedTextSample>(form, "spottedSample");
                 Point ptAnchor = sample.AnchorPoint;
                 RectangleF spot = sample.Cover[(int)TextBasis.SE].Rectangle;
                 Point pt = Point.Round(new PointF(spot.X + spot.Width / 2, spot.Y + spot.Height / 2));
                 int dx = scale.TextsBasisXshift, dy = scale.TextsBasisYshift;
 
-                Mouse(form, "OnMouseDown", MouseButtons.Left, pt);
-                Mouse(form, "OnMouseUp", MouseButtons.Left, pt);
+                MoverTests.Mouse(form, "OnMouseDown", MouseButtons.Left, pt);
+                MoverTests.Mouse(form, "OnMouseUp", MouseButtons.Left, pt);
 
                 Assert.Same(form, scale.ParamsForm);
                 Assert.Equal(TextBasis.SE, scale.TextsBasis);
