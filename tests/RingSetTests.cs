@@ -313,6 +313,10 @@ namespace Tests
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(keyName))
             {
                 ring.IntoRegistry(key, "R");
+            }
+            // read back from the store, where the empty sector texts of comments 0 and 2 are kept
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyName, true))
+            {
                 AssertSameRing(ring, RingArea.FromRegistry(form, key, "R"));
 
                 string[] gen = (string[])key.GetValue("RingAreaGen_R");

@@ -141,7 +141,7 @@ namespace MoveGraphLibrary
             color = Auxi_Convert.ToColor(strs, 9);
             angle = Convert.ToDouble(strs[13]);
             bVisible = Convert.ToBoolean(strs[14]);
-            pureText = (strs.Length > 15) ? strs[15] : "";
+            pureText = (strs.Length > 15 && strs[15] != null) ? strs[15] : "";
             startSeen = holder.StartingAngle;
             NewSectorParams(holder.Center, holder.InnerRadius, holder.OuterRadius, holder.SectorStartAngle(iSector));
             return true;

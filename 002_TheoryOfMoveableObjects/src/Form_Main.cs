@@ -161,26 +161,47 @@ namespace TheoryOfMoveableObjects
                     pie.ParamsForm.BringToFront();
                 }
             }
-            else if (obj == barchart && barchart.ParamsForm == null)
+            else if (obj == barchart)
             {
-                Form_BarChartParams form = new Form_BarChartParams(null);
-                form.InitParams(barchart, "Bar chart", RenewMover);
-                form.Changed += OnParamsChanged;
-                form.Show();
+                if (barchart.ParamsForm == null)
+                {
+                    Form_BarChartParams form = new Form_BarChartParams(null);
+                    form.InitParams(barchart, "Bar chart", RenewMover);
+                    form.Changed += OnParamsChanged;
+                    form.Show();
+                }
+                else
+                {
+                    barchart.ParamsForm.BringToFront();
+                }
             }
-            else if (obj == barchart.NumScale && barchart.NumScale.VerParamsForm == null)
+            else if (obj == barchart.NumScale)
             {
-                Form_VerScaleParams form = new Form_VerScaleParams(null);
-                form.InitParams(barchart.NumScale, "Numeric scale", RenewMover);
-                form.Changed += OnParamsChanged;
-                form.Show();
+                if (barchart.NumScale.VerParamsForm == null)
+                {
+                    Form_VerScaleParams form = new Form_VerScaleParams(null);
+                    form.InitParams(barchart.NumScale, "Numeric scale", RenewMover);
+                    form.Changed += OnParamsChanged;
+                    form.Show();
+                }
+                else
+                {
+                    barchart.NumScale.VerParamsForm.BringToFront();
+                }
             }
-            else if (obj == barchart.TextScale && barchart.TextScale.ParamsForm == null)
+            else if (obj == barchart.TextScale)
             {
-                Form_TextScaleParams form = new Form_TextScaleParams(null);
-                form.InitParams(barchart.TextScale, "Text scale", RenewMover);
-                form.Changed += OnParamsChanged;
-                form.Show();
+                if (barchart.TextScale.ParamsForm == null)
+                {
+                    Form_TextScaleParams form = new Form_TextScaleParams(null);
+                    form.InitParams(barchart.TextScale, "Text scale", RenewMover);
+                    form.Changed += OnParamsChanged;
+                    form.Show();
+                }
+                else
+                {
+                    barchart.TextScale.ParamsForm.BringToFront();
+                }
             }
         }
 
