@@ -63,7 +63,6 @@ namespace Tests
             using (Button btn = LimitedButton())
             {
                 FramedControl fc = new FramedControl(btn);
-                fc.DefineCover();
                 Point[] pts = { new Point(7, 7), new Point(60, 7), new Point(112, 7), new Point(112, 25),
                     new Point(112, 42), new Point(60, 42), new Point(7, 42), new Point(7, 25), new Point(30, 6) };
                 for (int i = 0; i < pts.Length; i++)

@@ -118,6 +118,8 @@ namespace Tests
             RingArea ring = new RingArea(form, new Point(100, 100), 20, 60, new double[] { 1, -3 });
             Assert.Equal(new double[] { 1, 3 }, ring.Values);
             Assert.Equal(new double[] { 25, 75 }, ring.Percents);
+            ring.Values = new double[] { 0, 0 };
+            Assert.Equal(new double[] { 1, 3 }, ring.Values);
             ring.Width = 30;
             Assert.Equal(50, ring.OuterRadius);
             Assert.True(ring.Zoom(2));
@@ -341,6 +343,15 @@ namespace Tests
             byte[] bytes = ms.ToArray();
             BitConverter.GetBytes(604).CopyTo(bytes, 0);
             Assert.Null(RingArea.FromFile(form, new BinaryReader(new MemoryStream(bytes))));
+
+            // an old first comment is rejected, and the ring keeps its own comments
+            MemoryStream msComments = new MemoryStream();
+            foreach (CommentToRingSector cmnt in ring.Comments) cmnt.IntoFile(new BinaryWriter(msComments));
+            bytes = ms.ToArray();
+            BitConverter.GetBytes(604).CopyTo(bytes, bytes.Length - msComments.Length);
+            RingArea old = RingArea.FromFile(form, new BinaryReader(new MemoryStream(bytes)));
+            Assert.Equal(ring.Sectors, old.Comments.Count);
+            Assert.DoesNotContain(null, old.Comments);
         }
 
         [Fact]

@@ -777,6 +777,8 @@ namespace MoveGraphLibrary
             if (cd.ShowDialog() == DialogResult.OK)
             {
                 barchart.Colors.Add(cd.Color);
+                if (Changed != null)
+                    Changed(this, new EventArgs());
                 CreateColorSamples();
 
                 RenewMover();
@@ -876,6 +878,8 @@ namespace MoveGraphLibrary
             g.DrawRectangle(pen, rcN);
             g.DrawRectangle(pen, rcE);
             g.DrawRectangle(pen, rcS);
+            pen.Dispose();
+            sb.Dispose();
         }
 
         private void MouseMove_panelBorderShow(object sender, MouseEventArgs mea)
@@ -1251,6 +1255,7 @@ namespace MoveGraphLibrary
         {
             Form_AboutLibrary form_about = new Form_AboutLibrary();
             form_about.ShowDialog();
+            form_about.Dispose();
         }
 
         #region System.Registry

@@ -1395,6 +1395,7 @@ namespace MoveGraphLibrary
       {
       Form_AboutLibrary frm = new Form_AboutLibrary();
       frm.ShowDialog();
+      frm.Dispose();
       }
     #endregion
 

@@ -1142,6 +1142,7 @@ namespace MoveGraphLibrary
         {
             Form_AboutLibrary frmAbout = new Form_AboutLibrary();
             frmAbout.ShowDialog();
+            frmAbout.Dispose();
         }
         #endregion EVENTS
 

@@ -589,6 +589,7 @@ public class Form_TextScaleParams : Form
                     new Point( ptEnd.X + wdtTicks, ptEnd.Y ), ptEnd );
         }
       }
+    penSketch.Dispose();
 
     spottedSample.Draw( g );
     }
@@ -643,6 +644,7 @@ public class Form_TextScaleParams : Form
   private void OnMouseUp( Object sender, MouseEventArgs mea )
     {
     ptMouse_Up = mea.Location;
+    Cursor.Clip = Rectangle.Empty;
     if( mea.Button == MouseButtons.Left )
       mover.Release();
     else if( mea.Button == MouseButtons.Right )
@@ -775,10 +777,9 @@ public class Form_TextScaleParams : Form
     {
     string strPosint = ( ( PositiveIntTextBox )sender ).Text;
     int iArg = 0;
-    // An empty box counts as 0. Text outside the Int32 range makes Convert.ToInt32 throw an
-    // OverflowException.
-    if( !string.IsNullOrEmpty( strPosint ) )
-      iArg = Convert.ToInt32( strPosint );
+    // An empty box counts as 0. Text outside the Int32 range keeps the current length.
+    if( !string.IsNullOrEmpty( strPosint ) && !Int32.TryParse( strPosint, out iArg ) )
+      iArg = scale.TicksLen;
 
     // The text is then rewritten from scale.TicksLen, so the box shows the value the scale kept.
     scale.TicksLen = iArg;
@@ -1052,6 +1053,7 @@ public class Form_TextScaleParams : Form
     {
     Form_AboutLibrary frmInfo = new Form_AboutLibrary();
     frmInfo.ShowDialog();
+    frmInfo.Dispose();
     }
   //------------------------------------------------------------------------
   // Registry Editor->HKEY_CURRENT_USER->Software->Applications_C#

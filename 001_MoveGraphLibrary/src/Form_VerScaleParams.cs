@@ -228,7 +228,7 @@ namespace MoveGraphLibrary
             int w2 = checkNumRB.Width + spaces.HorMin / 2 +
                 panelOrigin.Width + spaces.HorMin + textStep.Width;
             int w3 = 3 * btnNumsFont.Width + spaces.HorMin +
-                comboFormat.Width + spaces.HorMin + Convert.ToInt32(sizefStrsNumbers[6].Width);
+                comboFormat.Width + spaces.HorMin + Convert.ToInt32(sizefStrsNumbers[8].Width);
 
             size.Width = spaces.Left_inFrame + Math.Max(Math.Max(w1, w2), w3) + spaces.Right_inFrame;
 
@@ -236,7 +236,7 @@ namespace MoveGraphLibrary
             size.Height = spaces.Top_inFrame + textLT.Height + spaces.VerMin + h + 2 * spaces.VerMin +
                 h + spaces.VerMin + panelOrigin.Height + 2 * spaces.VerMin +
                 textRB.Height + spaces.VerMin + h + 2 * spaces.VerMin +
-                btnNumsFont.Height + spaces.Left_inFrame;
+                btnNumsFont.Height + spaces.Btm_inFrame;
 
             return size;
         }
@@ -759,6 +759,7 @@ namespace MoveGraphLibrary
             {
                 Auxi_Drawing.FillEllipse(g, ptMiddle, 3, Color.Blue);
             }
+            penLine.Dispose();
 
             spottedSample.Draw(g);
         }
@@ -817,6 +818,7 @@ namespace MoveGraphLibrary
         private void OnMouseUp(object sender, MouseEventArgs mea)
         {
             ptMouse_Up = mea.Location;
+            Cursor.Clip = Rectangle.Empty;
 
             double distance = Auxi_Geometry.Distance(ptMouse_Down, ptMouse_Up);
 
@@ -1232,13 +1234,14 @@ namespace MoveGraphLibrary
         }
         private void TextChanged_numericTicksLen(object sender, EventArgs e)
         {
-            // Empty text counts as 0. Subticks are clamped to the new length: with ticks 8 and
-            // subticks 5, typing 3 makes both 3.
+            // Empty text counts as 0, and text outside the Int32 range keeps the current length.
+            // Subticks are clamped to the new length: with ticks 8 and subticks 5, typing 3 makes
+            // both 3.
             string strVal = (sender as PositiveIntTextBox).Text;
             int val = 0;
-            if (!string.IsNullOrEmpty(strVal))
+            if (!string.IsNullOrEmpty(strVal) && !Int32.TryParse(strVal, out val))
             {
-                val = Convert.ToInt32(strVal);
+                val = scale.TicksLen;
             }
             scale.TicksLen = val;
             scale.SubTicksLen = Math.Min(val, scale.SubTicksLen);
@@ -1255,9 +1258,9 @@ namespace MoveGraphLibrary
         {
             string strVal = (sender as PositiveIntTextBox).Text;
             int val = 0;
-            if (!string.IsNullOrEmpty(strVal))
+            if (!string.IsNullOrEmpty(strVal) && !Int32.TryParse(strVal, out val))
             {
-                val = Convert.ToInt32(strVal);
+                val = scale.SubTicksLen;
             }
             // Subticks never exceed ticks: with ticks 6, typing 9 stores and shows 6.
             val = Math.Min(val, scale.TicksLen);
@@ -1559,6 +1562,7 @@ namespace MoveGraphLibrary
         {
             Form_AboutLibrary par = new Form_AboutLibrary();
             par.ShowDialog();
+            par.Dispose();
         }
         #endregion
         #region Saving info

@@ -95,6 +95,7 @@ namespace MoveGraphLibrary
 				resize = resizeByAnalysis;
 				break;
             }
+            DefineCover();
         }
 
         public FramedControl( Control ctrl, Resizing resizeForced, 

@@ -91,8 +91,8 @@ namespace MoveGraphLibrary
             double sum = Auxi_Common.SumArray(vals, false);
             sweepAngles = new double[vals.Length];
             // Example: values {1, 2, 3, 4} sum to 10, so the sweeps are 0.2π, 0.4π, 0.6π and 0.8π,
-            // before the sign is applied for direction. The sum is never zero after CheckedValues,
-            // but the Values setter accepts an all-zero array, which gives NaN sweeps.
+            // before the sign is applied for direction. CheckedValues and the Values setter keep
+            // the sum from being zero.
             for (int i = 0; i < vals.Length; i++) sweepAngles[i] = 2.0 * Math.PI * vals[i] / sum;
             // negative radians imply clockwise rotation
             if (DrawingDirection == Rotation.Clockwise) for (int i = 0; i < vals.Length; i++) sweepAngles[i] *= -1.0;
@@ -202,9 +202,10 @@ namespace MoveGraphLibrary
                 // only non-negative values, of the same count
                 if (value == null || value.Length != vals.Length) 
                     return;
-                // A single negative entry rejects the whole array. Values are copied in place, so
-                // the array returned by the getter stays the same instance.
+                // A single negative entry, or a zero sum, rejects the whole array. Values are copied
+                // in place, so the array returned by the getter stays the same instance.
                 foreach (double d in value) if (d < 0) return;
+                if (Auxi_Common.SumArray(value, false) == 0) return;
                 // copy new values
                 for (int i = 0; i < vals.Length; i++) vals[i] = value[i];
                 CalcSweepAngles();
@@ -421,6 +422,7 @@ namespace MoveGraphLibrary
                 path.AddArc(rectOut, startArc + sweepArc, -sweepArc);
                 // draw path (filled)
                 grfx.FillPath(br, path);
+                br.Dispose();
                 // The path is reused for every sector, so it is reset after each fill to avoid
                 // repainting earlier sectors.
                 path.Reset();
@@ -434,9 +436,11 @@ namespace MoveGraphLibrary
                     Point pt1 = Auxi_Geometry.EllipsePoint(rectIn, -startArc, 1);
                     Point pt2 = Auxi_Geometry.EllipsePoint(rectOut, -startArc, 1);
                     grfx.DrawLine(pen, pt1, pt2);
+                    pen.Dispose();
                 }
                 startArc += sweepArc;
             }
+            path.Dispose();
         }
         public void DrawComments(Graphics grfx)
         {
@@ -658,9 +662,9 @@ namespace MoveGraphLibrary
             for (int i = 0; i < nSectors; i++)
             {
                 CommentToRingSector pCmnt = CommentToRingSector.FromFile(form, pDisk, br);
-                // Every comment is read even if it is null, so the stream position stays aligned
-                // for whatever follows.
-                lstCmnts.Add(pCmnt);
+                // Every comment is read, so the stream position stays aligned for whatever follows.
+                // A rejected one is skipped; the list is then short, and the default comments stay.
+                if (pCmnt != null) lstCmnts.Add(pCmnt);
             }
             pDisk.Comments = lstCmnts;
             return pDisk;

@@ -292,7 +292,8 @@ namespace MoveGraphLibrary
 			// Draw background.
 			if (bBackground)
 			{
-				grfx.FillRectangle(new SolidBrush(clrBack), Area);
+				using (SolidBrush brush = new SolidBrush(clrBack))
+					grfx.FillRectangle(brush, Area);
 			}
 
 			// Draw frame.

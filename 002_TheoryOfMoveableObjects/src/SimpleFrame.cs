@@ -175,6 +175,7 @@ namespace TheoryOfMoveableObjects
                     // its Elements. Resizing does not move the Elements.
                     default:
                         Move(dx, dy);
+                        successfulMoving = true;
                         break;
                 }
             }
