@@ -26,7 +26,7 @@ namespace MoveGraphLibrary
         /// Handler list behind Changed. Every handler that alters scale invokes it afterwards,
         /// checking for null because subscribing is optional.
         /// </summary>
-        EventHandler m = null;                      // for event changed
+        EventHandler changedHandlers = null;        // for event changed
 
         /// <summary>
         /// Moves the controls inside panelLines in panel coordinates, while mover works in form
@@ -115,12 +115,12 @@ namespace MoveGraphLibrary
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m += value;
+                changedHandlers += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m -= value;
+                changedHandlers -= value;
             }
         }
         #endregion
@@ -256,7 +256,7 @@ namespace MoveGraphLibrary
                 GroupNumbersSize()
             );
 
-            Rectangle rectText = new Rectangle(
+            Rectangle rectPosition = new Rectangle(
                 rectNumbers.Right + spaces.Hor_betweenFrames, rectNumbers.Top, 200, rectNumbers.Height
             );
 
@@ -284,7 +284,7 @@ namespace MoveGraphLibrary
 
             groupNumbers = new Group(this, rectNumbers, strsNumbers[0], NumbersGroupMoveResize);
 
-            groupPosition = new Group(this, rectText,
+            groupPosition = new Group(this, rectPosition,
                 new RectRange(100, 600, 100, 600),
                 "Position", PositionGroupMoveResize
             );
@@ -309,7 +309,7 @@ namespace MoveGraphLibrary
             CommentsGroupMoveResize();
 
             ClientSize = new Size(
-                Math.Max(rectText.Right, rectComments.Right) + spaces.FormSideSpace,
+                Math.Max(rectPosition.Right, rectComments.Right) + spaces.FormSideSpace,
                 Math.Max(rectLines.Bottom, rectComments.Bottom) + spaces.FormBtmSpace
             );
         }
@@ -789,9 +789,9 @@ namespace MoveGraphLibrary
                             // point. For a middle of (300, 150) and a press at (320, 140) it is
                             // (20, -10).
                             scale.SetRotationCenter((TextBasis)node, mea.X - ptMiddle.X, mea.Y - ptMiddle.Y);
-                            if (m != null)
+                            if (changedHandlers != null)
                             {
-                                m(this, new System.EventArgs());
+                                changedHandlers(this, new System.EventArgs());
                             }
 
                             Invalidate();
@@ -868,9 +868,9 @@ namespace MoveGraphLibrary
                     {
                         scale.NumbersAngle_Radian = spottedSample.Angle;
                     }
-                    if (m != null)
+                    if (changedHandlers != null)
                     {
-                        m(this, new System.EventArgs());
+                        changedHandlers(this, new System.EventArgs());
                     }
                 }
                 Invalidate();
@@ -986,9 +986,9 @@ namespace MoveGraphLibrary
             {
                 textStep.Text = scale.GridStep.ToString(scale.ValuesFormat);
             }
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         private void Click_btnSwapValues(object sender, EventArgs e)
@@ -998,9 +998,9 @@ namespace MoveGraphLibrary
             {
                 textLT.Text = scale.ValueLT.ToString(scale.ValuesFormat);
                 textRB.Text = scale.ValueRB.ToString(scale.ValuesFormat);
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
         }
@@ -1019,9 +1019,9 @@ namespace MoveGraphLibrary
                     if (val != scale.ValueRB)
                     {
                         scale.ValueLT = val;
-                        if (m != null)
+                        if (changedHandlers != null)
                         {
-                            m(this, new System.EventArgs());
+                            changedHandlers(this, new System.EventArgs());
                         }
                     }
                     else
@@ -1044,9 +1044,9 @@ namespace MoveGraphLibrary
                     if (val != scale.ValueLT)
                     {
                         scale.ValueRB = val;
-                        if (m != null)
+                        if (changedHandlers != null)
                         {
-                            m(this, new System.EventArgs());
+                            changedHandlers(this, new System.EventArgs());
                         }
                     }
                     else
@@ -1072,9 +1072,9 @@ namespace MoveGraphLibrary
                     {
                         scale.GridStep = val;
                         ShowPhysParams();
-                        if (m != null)
+                        if (changedHandlers != null)
                         {
-                            m(this, new System.EventArgs());
+                            changedHandlers(this, new System.EventArgs());
                         }
                     }
                     else
@@ -1100,9 +1100,9 @@ namespace MoveGraphLibrary
                     {
                         scale.MinGridLines = val;
                         ShowPhysParams();
-                        if (m != null)
+                        if (changedHandlers != null)
                         {
-                            m(this, new System.EventArgs());
+                            changedHandlers(this, new System.EventArgs());
                         }
                     }
                     else
@@ -1123,18 +1123,18 @@ namespace MoveGraphLibrary
         {
             scale.AdjustLT = (sender as CheckBox).Checked;
             ShowPhysParams();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         private void CheckChanged_AdjustRB(object sender, EventArgs e)
         {
             scale.AdjustRB = (sender as CheckBox).Checked;
             ShowPhysParams();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         #endregion
@@ -1161,9 +1161,9 @@ namespace MoveGraphLibrary
                 checkInnerTicks.Checked || checkEndTicks.Checked)
             {
                 scale.ShowLine = (sender as CheckBox).Checked;
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
             else
@@ -1179,9 +1179,9 @@ namespace MoveGraphLibrary
             {
                 scale.ShowInnerTicks = (sender as CheckBox).Checked;
                 Invalidate();
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
             else
@@ -1197,9 +1197,9 @@ namespace MoveGraphLibrary
             {
                 scale.ShowEndTicks = (sender as CheckBox).Checked;
                 Invalidate();
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
             else
@@ -1217,9 +1217,9 @@ namespace MoveGraphLibrary
                 scale.LineColor = colorDialog.Color;
                 toolTip1.SetToolTip(btnLineClr, Auxi_Convert.ClrToStr(scale.LineColor, ColorStr.IN_ROWS));
                 Invalidate();
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
         }
@@ -1227,9 +1227,9 @@ namespace MoveGraphLibrary
         {
             scale.FlipTicks();
             Invalidate();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         private void TextChanged_numericTicksLen(object sender, EventArgs e)
@@ -1249,9 +1249,9 @@ namespace MoveGraphLibrary
 
             (sender as PositiveIntTextBox).Text = scale.TicksLen.ToString();
             Invalidate();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         private void TextChanged_numercSubTicksLen(object sender, EventArgs e)
@@ -1267,19 +1267,18 @@ namespace MoveGraphLibrary
             scale.SubTicksLen = val;
 
             (sender as PositiveIntTextBox).Text = scale.SubTicksLen.ToString();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         private void ValueChanged_numericSubIntervals(object sender, EventArgs e)
         {
             // The control keeps the value within 1 to 10.
-            int val = (int)(sender as NumericUpDown).Value;
-            scale.SubIntervals = val;
-            if (m != null)
+            scale.SubIntervals = (int)(sender as NumericUpDown).Value;
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         #endregion
@@ -1290,9 +1289,9 @@ namespace MoveGraphLibrary
                 checkInnerTicks.Checked || checkEndTicks.Checked)
             {
                 scale.ShowNumLT = (sender as CheckBox).Checked;
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
             else
@@ -1307,9 +1306,9 @@ namespace MoveGraphLibrary
                 checkInnerTicks.Checked || checkEndTicks.Checked)
             {
                 scale.ShowNumInner = (sender as CheckBox).Checked;
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
             else
@@ -1324,9 +1323,9 @@ namespace MoveGraphLibrary
                 checkInnerTicks.Checked || checkEndTicks.Checked)
             {
                 scale.ShowNumRB = (sender as CheckBox).Checked;
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
             else
@@ -1342,9 +1341,9 @@ namespace MoveGraphLibrary
             scale.ValuesFormat = Auxi_Convert.valueformats[(sender as ComboBox).SelectedIndex];
 
             ShowPhysParams();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
         }
         private void Click_btnNumsFont(object sender, EventArgs e)
@@ -1355,9 +1354,9 @@ namespace MoveGraphLibrary
             {
                 scale.Font = fontDialog.Font;
                 toolTip1.SetToolTip(btnNumsFont, Auxi_Convert.FontInDetails(scale.Font));
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
         }
@@ -1369,9 +1368,9 @@ namespace MoveGraphLibrary
             {
                 scale.NumbersColor = colorDialog.Color;
                 toolTip1.SetToolTip(btnNumsClr, Auxi_Convert.ClrToStr(scale.NumbersColor, ColorStr.IN_ROWS));
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
         }
@@ -1394,9 +1393,9 @@ namespace MoveGraphLibrary
                 {
                     int j = listComments.SelectedIndices[0];
                     scale.Comments[j].Color = clrComment;
-                    if (scale.Comments[j].Visible && m != null)
+                    if (scale.Comments[j].Visible && changedHandlers != null)
                     {
-                        m(this, new System.EventArgs());
+                        changedHandlers(this, new System.EventArgs());
                     }
                 }
             }
@@ -1416,9 +1415,9 @@ namespace MoveGraphLibrary
                     // The new font changes the comment's area, so the parent mover is renewed.
                     scale.Comments[j].Font = fontComment;    // here rectangle is auto-changed
                     MoverRenewAttempt();
-                    if (scale.Comments[j].Visible && m != null)
+                    if (scale.Comments[j].Visible && changedHandlers != null)
                     {
-                        m(this, new System.EventArgs());
+                        changedHandlers(this, new System.EventArgs());
                     }
                 }
             }
@@ -1430,9 +1429,9 @@ namespace MoveGraphLibrary
                 int index = listComments.SelectedIndices[0];
                 scale.RemoveComment(index);
                 MoverRenewAttempt();
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
                 // Rebuilt so list indices match scale.Comments again.
                 FillCommentsList();
@@ -1451,9 +1450,9 @@ namespace MoveGraphLibrary
                 scale.Comments[e.Index].Visible = (e.NewValue == CheckState.Checked);
                 scale.DefineCover();
                 MoverRenewAttempt();
-                if (m != null)
+                if (changedHandlers != null)
                 {
-                    m(this, new System.EventArgs());
+                    changedHandlers(this, new System.EventArgs());
                 }
             }
         }
@@ -1468,9 +1467,9 @@ namespace MoveGraphLibrary
                 {
                     scale.Comments[index].Text = textOfComment;
                     scale.Comments[index].DefineCover();    // here rectangle is auto-changed
-                    if (m != null)
+                    if (changedHandlers != null)
                     {
-                        m(this, new System.EventArgs());
+                        changedHandlers(this, new System.EventArgs());
                     }
                     FillCommentsList();
                 }
@@ -1534,9 +1533,9 @@ namespace MoveGraphLibrary
 
             scale.AddComment(newComment); // here rectangle is auto-changed
             MoverRenewAttempt();
-            if (m != null)
+            if (changedHandlers != null)
             {
-                m(this, new System.EventArgs());
+                changedHandlers(this, new System.EventArgs());
             }
             FillCommentsList();
         }
@@ -1560,9 +1559,9 @@ namespace MoveGraphLibrary
         #endregion
         private void Click_logo(object sender, EventArgs e)
         {
-            Form_AboutLibrary par = new Form_AboutLibrary();
-            par.ShowDialog();
-            par.Dispose();
+            Form_AboutLibrary formAbout = new Form_AboutLibrary();
+            formAbout.ShowDialog();
+            formAbout.Dispose();
         }
         #endregion
         #region Saving info
