@@ -174,13 +174,13 @@ namespace MoveGraphLibrary
             Rectangle rectCmnts = new Rectangle(rectSectors.Left,
                rectSectors.Bottom + spaces.Ver_betweenFrames, groupCmnts_Width, groupCmnts_Height);
 
-            Rectangle rectColbrs = new Rectangle(spaces.FormSideSpace, rectSectors.Top,
+            Rectangle rectColors = new Rectangle(spaces.FormSideSpace, rectSectors.Top,
                groupSectorsColors_Width, (rectCmnts.Bottom - rectSectors.Top));
 
             // The colours group has a fixed width and a height from 170 to 700. The sectors group
             // has a fixed width and a height from its minimum to twice that. The comments group
             // ranges from 2/3 to 3 times its default width and from 1 to 3 times its height.
-            groupColors = new Group(this, rectColbrs, new RectRange(rectColbrs.Width, rectColbrs.Width, 170, 700),
+            groupColors = new Group(this, rectColors, new RectRange(rectColors.Width, rectColors.Width, 170, 700),
                null, ColorsGroupMoveResize);
             groupSectors = new Group(this, rectSectors, new RectRange(rectSectors.Width, rectSectors.Width,
                minHeight_groupSectorComments, 2 * minHeight_groupSectorComments), "Sectors' texts", SectorsGroupMoveResize);
@@ -235,9 +235,9 @@ namespace MoveGraphLibrary
                 // Top+250. rcSamples must hold one sample per sector of the current ring.
                 int nH_CenterDistance = rectTotal.Height / (ring.Sectors + 1);
                 int nX_Center = (rectTotal.Left + rectTotal.Right) / 2;
-                for (int iThing = 0; iThing < ring.Sectors; iThing++)
+                for (int iSector = 0; iSector < ring.Sectors; iSector++)
                 {
-                    rcSamples[iThing].Center = new Point(nX_Center, rectTotal.Top + nH_CenterDistance * (iThing + 1));
+                    rcSamples[iSector].Center = new Point(nX_Center, rectTotal.Top + nH_CenterDistance * (iSector + 1));
                 }
 
                 Invalidate(rectTotal);
@@ -496,15 +496,15 @@ namespace MoveGraphLibrary
         {
             double[] percents = CurrentRing.Percents;
             listSectorComments.Items.Clear();
-            for (int iCol = 0; iCol < CurrentRing.Comments.Count; iCol++)
+            for (int iSector = 0; iSector < CurrentRing.Comments.Count; iSector++)
             {
-                CommentToRingSector cmnt = CurrentRing.Comments[iCol];
+                CommentToRingSector cmnt = CurrentRing.Comments[iSector];
                 // Line breaks become spaces to keep one line per row. Convert.ToInt32 rounds
                 // halves to even, so 12.5 % shows as 12 and 13.5 % as 14. The row index equals the
                 // sector index.
                 ListViewItem item
                    = new ListViewItem(new string[] {cmnt.PureText.Replace("\r\n", " ") + " (" +
-                      Convert.ToInt32(percents[iCol]).ToString() + "%)"});
+                      Convert.ToInt32(percents[iSector]).ToString() + "%)"});
                 item.Checked = cmnt.Visible;
                 listSectorComments.Items.Add(item);
             }
@@ -610,8 +610,8 @@ namespace MoveGraphLibrary
 
             if (listView.SelectedIndices.Count > 0)
             {
-                int iSamp = listView.SelectedIndices[0];
-                CommentToRingSector cmnt = CurrentRing.Comments[iSamp];
+                int iSector = listView.SelectedIndices[0];
+                CommentToRingSector cmnt = CurrentRing.Comments[iSector];
                 fontSelectedSector = cmnt.Font;
                 clrSelectedSectorText = cmnt.Color;
                 textNewSectorText.Text = cmnt.PureText;

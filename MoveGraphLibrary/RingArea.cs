@@ -75,8 +75,7 @@ namespace MoveGraphLibrary
             // set {1, 2, 3, 4}, so a ring always has at least two sectors and a non-zero total.
             if (fVals == null || fVals.Length < 2 || Auxi_Common.SumArray(fVals, true) == 0)
             {
-                double[] val = { 1.0, 2.0, 3.0, 4.0 };
-                return val;
+                return new double[] { 1.0, 2.0, 3.0, 4.0 };
             }
             // absolute double values
             double[] arr = new double[fVals.Length];
@@ -629,13 +628,12 @@ namespace MoveGraphLibrary
             int nrOuter = br.ReadInt32();
             Rotation dir = (Rotation)br.ReadInt32();
             double angStart = br.ReadDouble();
-            // These locals are named in reverse: the first boolean read is the fixed-angles flag
-            // and the second is the easy-to-read flag. The assignments below still map them
-            // correctly.
-            bool bValuesFixed = br.ReadBoolean();
-            bool bTxtsAngleFixed = br.ReadBoolean();
-            string format1 = br.ReadString();
-            string format2 = br.ReadString();
+            // The first boolean read is the fixed-angles flag and the second is the easy-to-read
+            // flag.
+            bool bFixedAngles = br.ReadBoolean();
+            bool bEasyToRead = br.ReadBoolean();
+            string valuesFormat = br.ReadString();
+            string percentsFormat = br.ReadString();
             int nSectors = br.ReadInt32();
             double[] val = new double[nSectors];
             for (int i = 0; i < nSectors; i++) val[i] = br.ReadDouble();
@@ -646,12 +644,12 @@ namespace MoveGraphLibrary
             pDisk.ID = id;
             pDisk.ParentID = idParent;
             pDisk.ImmutableParams = imm;
-            pDisk.ValuesFormat = format1;
-            pDisk.PercentsFormat = format2;
+            pDisk.ValuesFormat = valuesFormat;
+            pDisk.PercentsFormat = percentsFormat;
             pDisk.DrawingDirection = dir;
             pDisk.StartingAngle = angStart;
-            pDisk.FixedSectorTextsAngles = bValuesFixed;
-            pDisk.EasyToReadOnRotation = bTxtsAngleFixed;
+            pDisk.FixedSectorTextsAngles = bFixedAngles;
+            pDisk.EasyToReadOnRotation = bEasyToRead;
             // colors
             List<Color> colors = new List<Color>();
             for (int i = 0; i < nSectors; i++) colors.Add(Auxi_IO.Read_Color(br));
