@@ -141,11 +141,11 @@ namespace MoveGraphLibrary
                 + panelBorderShow.Width + spaces.HorMin + btnBorderClr.Width + spaces.Right_inFrame;
 
             // Colors starts right of the basic view button. w2 makes it end where Comments ends
-            // (w3 + w2 = FormSideSpace + w12). The right column starts at w1, one frame gap past
-            // Comments.
-            int w3 = btnBasicView.Right + spaces.Hor_betweenFrames;
-            int w1 = spaces.FormSideSpace + w12 + spaces.Hor_betweenFrames;
-            int w2 = spaces.FormSideSpace + w12 - w3;
+            // (xColors + w2 = FormSideSpace + w12). The right column starts at xRight, one frame gap
+            // past Comments.
+            int xColors = btnBasicView.Right + spaces.Hor_betweenFrames;
+            int xRight = spaces.FormSideSpace + w12 + spaces.Hor_betweenFrames;
+            int w2 = spaces.FormSideSpace + w12 - xColors;
             int w4 = w34;
 
             SizeF[] sizefScales = Auxi_Geometry.MeasureStrings(this, strScales);
@@ -166,17 +166,17 @@ namespace MoveGraphLibrary
             int h6 = spaces.Top_inFrame + dyChecks + checkNumScale.Height + spaces.Btm_inFrame;
 
 
-            Rectangle rc1 = new Rectangle(w3, spaces.FormTopSpace,
+            Rectangle rc1 = new Rectangle(xColors, spaces.FormTopSpace,
                                         w2, h1);
-            Rectangle rc2 = new Rectangle(w1, rc1.Top,
+            Rectangle rc2 = new Rectangle(xRight, rc1.Top,
                                         w4, h1);
             Rectangle rc3 = new Rectangle(spaces.FormSideSpace, rc1.Bottom + spaces.Ver_betweenFrames,
                                         w12, h3);
-            Rectangle rc4 = new Rectangle(w1, rc3.Top,
+            Rectangle rc4 = new Rectangle(xRight, rc3.Top,
                                         w34, h2);
-            Rectangle rc5 = new Rectangle(w1, rc4.Bottom + spaces.Ver_betweenFrames,
+            Rectangle rc5 = new Rectangle(xRight, rc4.Bottom + spaces.Ver_betweenFrames,
                                         w34, h4);
-            Rectangle rc6 = new Rectangle(w1, rc5.Bottom + spaces.Ver_betweenFrames,
+            Rectangle rc6 = new Rectangle(xRight, rc5.Bottom + spaces.Ver_betweenFrames,
                                         w34, h5);
             Rectangle rc7 = new Rectangle(rc3.Left, rc3.Bottom + spaces.Ver_betweenFrames,
                                         w5, h6);
@@ -538,11 +538,11 @@ namespace MoveGraphLibrary
 
         private void CommentButtonsView()
         {
-            bool flag = listComments.Items.Count > 0 && listComments.SelectedIndices.Count > 0;
-            btnModify.Enabled = flag;
-            btnDelete.Enabled = flag;
-            btnCommentClr.Enabled = flag;
-            btnCommentFont.Enabled = flag;
+            bool bSelected = listComments.Items.Count > 0 && listComments.SelectedIndices.Count > 0;
+            btnModify.Enabled = bSelected;
+            btnDelete.Enabled = bSelected;
+            btnCommentClr.Enabled = bSelected;
+            btnCommentFont.Enabled = bSelected;
         }
 
         private void RenewMover()
@@ -840,8 +840,8 @@ namespace MoveGraphLibrary
 
         private void MouseDown_panelBorderStyle(object sender, MouseEventArgs mea)
         {
-            int w = (sender as Panel).Height;
-            int dy = w / 5;
+            int h = (sender as Panel).Height;
+            int dy = h / 5;
 
             if (mea.Button == MouseButtons.Left)
             {
@@ -1037,14 +1037,14 @@ namespace MoveGraphLibrary
 
         private void MouseDown_panelHorGridStyle(object sender, MouseEventArgs mea)
         {
-            int w = (sender as Panel).Height;
-            int dx = w / 6;
+            int h = (sender as Panel).Height;
+            int dy = h / 6;
 
 
             if (mea.Button == MouseButtons.Left)
             {
                 // Same rule along the height. A height of 71 gives bands of 11.
-                int i = mea.Y / dx;
+                int i = mea.Y / dy;
                 if (i < 5)
                 {
                     barchart.MainArea.ShowHorGrid = true;
@@ -1267,11 +1267,10 @@ namespace MoveGraphLibrary
             string sOwn = System.Windows.Forms.Application.ExecutablePath;
             string sShort = Auxi_Common.FileNameView(sOwn, NameView.AfterLastDivider);
 
-            string s = sShort;
             // The subkey uses the executable's file name up to its first dot. For example,
             // "Chart.Demo.exe" gives Software\Applications_C#\Chart\Form_BarChartParams under the
             // current user.
-            string[] sar = s.Split('.');
+            string[] sar = sShort.Split('.');
             string strSubKey = "Software\\Applications_C#\\";
             strSubKey += sar[0];
             strSubKey += "\\";
@@ -1328,8 +1327,7 @@ namespace MoveGraphLibrary
             string sOwn = System.Windows.Forms.Application.ExecutablePath;
             string sShort = Auxi_Common.FileNameView(sOwn, NameView.AfterLastDivider);
 
-            string s = sShort;
-            string[] sar = s.Split('.');
+            string[] sar = sShort.Split('.');
             string strSubKey = "Software\\Applications_C#\\";
             strSubKey += sar[0];
             strSubKey += "\\";
