@@ -427,14 +427,14 @@ namespace MoveGraphLibrary
 		// Moves objects into selected direction
 		public override bool MoveNode(int i, int dx, int dy, Point ptM, MouseButtons mb)
 		{
-			bool br = false;
+			bool result = false;
 			// slide the whole frame with its elements
 			if( mb == MouseButtons.Left )
 			{
 				Move(dx, dy);
-				br = true;
+				result = true;
 			}
-			return br;
+			return result;
 		}
 		//
 		// introduces object into registry
@@ -452,7 +452,7 @@ namespace MoveGraphLibrary
 				penFrame.Color.G.ToString(), penFrame.Color.B.ToString(), penFrame.Width.ToString(),	// 8,9,10
 				((int)(penFrame.DashStyle)).ToString(),													// 11
 				title, ((int)alignment).ToString(), titlespace.ToString(),								// 12,13,14
-				font.Name.ToString(), font.SizeInPoints.ToString(), ((int)(font.Style)).ToString(),		// 15,16,17
+				font.Name, font.SizeInPoints.ToString(), ((int)(font.Style)).ToString(),		// 15,16,17
 				clrTitle.A.ToString(), clrTitle.R.ToString(), clrTitle.G.ToString(),					// 18,19,20
 				clrTitle.B.ToString(), elements.Count.ToString()										// 21,22
 			};						
@@ -591,7 +591,7 @@ namespace MoveGraphLibrary
 			// read id
 			long id = br.ReadInt64();
 			// read int arrays
-			int[] int_arr = new int[4]{br.ReadInt32(), br.ReadInt32(), // sidespace
+			int[] sidespaces = new int[4]{br.ReadInt32(), br.ReadInt32(), // sidespace
 				br.ReadInt32(), br.ReadInt32() };						//
 			// frame pen
 			Pen fgPen = Auxi_IO.Read_Pen(br);
@@ -636,7 +636,7 @@ namespace MoveGraphLibrary
 					lElems.Add(dfel);
 				}
 			}
-			DependentFrame depfrm = new DependentFrame(form, lElems, int_arr, fgPen, title, alignment, 
+			DependentFrame depfrm = new DependentFrame(form, lElems, sidespaces, fgPen, title, alignment, 
 				titlespace, fnt, clr);
 			// The stored id replaces the UniqueID given by the constructor and is propagated to
 			// the elements.

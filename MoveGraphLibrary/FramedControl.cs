@@ -154,12 +154,12 @@ namespace MoveGraphLibrary
 					return;
 				}
 
-                int minV = Math.Max( minsize, minW );
-                int maxV = Math.Max( minsize, minH );
-                maxH = Math.Max( maxV, maxH );
+                int width = Math.Max( minsize, minW );
+                int minHeight = Math.Max( minsize, minH );
+                maxH = Math.Max( minHeight, maxH );
 
-                resizeByAnalysis = maxV < maxH ? Resizing.NS : Resizing.None;
-                range = new RectRange( minV, minV, maxV, maxH );
+                resizeByAnalysis = minHeight < maxH ? Resizing.NS : Resizing.None;
+                range = new RectRange( width, width, minHeight, maxH );
             }
             else
             {
@@ -600,7 +600,7 @@ namespace MoveGraphLibrary
 			items[ 14 ] = idParent.ToString();
 			items[ 15 ] = tag;
 			
-			items[ 16 ] = control.Font.Name.ToString();
+			items[ 16 ] = control.Font.Name;
 			// Converted with the current culture, so reading it back depends on the same culture's
 			// number format.
 			items[ 17 ] = control.Font.SizeInPoints.ToString();

@@ -350,7 +350,7 @@ namespace MoveGraphLibrary
 				(ptLT.X).ToString(),
 				(ptLT.Y).ToString(),
 				Text,
-				Font.Name.ToString(),
+				Font.Name,
 				Font.SizeInPoints.ToString(),
 				((int)Font.Style).ToString(),
 				(Color.A).ToString(),
