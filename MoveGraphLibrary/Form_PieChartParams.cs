@@ -730,12 +730,12 @@ namespace MoveGraphLibrary
       {
       int i_size = piechart.Sectors;
       Color clrBrushBorder = ControlPaint.Dark(this.BackColor);
-      Rectangle rcN = groupColors.RectAround;
-      int nH_cell = rcN.Height / (i_size + 1);      
-      int X_center = (rcN.Left + rcN.Right) / 2;
+      Rectangle rcAround = groupColors.RectAround;
+      int nH_cell = rcAround.Height / (i_size + 1);      
+      int X_center = (rcAround.Left + rcAround.Right) / 2;
 
       // Samples are as wide as the colours group minus the left margin on both sides.
-      nW_clrsample = rcN.Width - spaces.Left_inFrame * 2;
+      nW_clrsample = rcAround.Width - spaces.Left_inFrame * 2;
 
       double[] aPercents = piechart.Percents;
 
@@ -745,7 +745,7 @@ namespace MoveGraphLibrary
         {
         // One sample per sector, using the sector colour and its comment's text colour; Colors and
         // SectorComments must hold at least Sectors entries.
-        rcSamples.Add(new RectSample( new Point(X_center, rcN.Top + nH_cell * (i + 1)), nW_clrsample, nH_clrsample, piechart.Colors[i], piechart.SectorComments[i].Color, clrBrushBorder, true ));
+        rcSamples.Add(new RectSample( new Point(X_center, rcAround.Top + nH_cell * (i + 1)), nW_clrsample, nH_clrsample, piechart.Colors[i], piechart.SectorComments[i].Color, clrBrushBorder, true ));
         rcSamples[i].Font = this.Font;
         // Convert.ToInt32 rounds halves to even: 12.5 gives "12%" and 13.5 gives "14%". The list
         // in FillSectorCommentsList uses the same rounding.

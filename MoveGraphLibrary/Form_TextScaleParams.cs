@@ -1072,19 +1072,19 @@ public class Form_TextScaleParams : Form
     keyPath += @"\";
     keyPath += strAddRegKey;
 
-    RegistryKey all = null;
+    RegistryKey regkey = null;
     try
       {
       // The key is opened for writing and created if it is missing.
-      all = Registry.CurrentUser.OpenSubKey( keyPath, true );
+      regkey = Registry.CurrentUser.OpenSubKey( keyPath, true );
 
-      if( all == null )
-        all = Registry.CurrentUser.CreateSubKey( keyPath );
+      if( regkey == null )
+        regkey = Registry.CurrentUser.CreateSubKey( keyPath );
 
       // The item order is the layout contract with RestoreFromRegistry: 0 version, 1 font name, 2
       // font size, 3–4 client size, 5–8 checks group, 9–12 position group, 13–16 comments group,
       // 17–18 basic-view button.
-      all.SetValue( nameSizes,
+      regkey.SetValue( nameSizes,
                             new string[] { version.ToString(),
                                            this.Font.Name,
                                            this.Font.SizeInPoints.ToString(),
@@ -1109,8 +1109,8 @@ public class Form_TextScaleParams : Form
     catch { }
     finally
       {
-      if( all != null )
-        all.Close();
+      if( regkey != null )
+        regkey.Close();
       }
     }
   //-------------------------------------------------------------------------------
@@ -1127,15 +1127,15 @@ public class Form_TextScaleParams : Form
     keyPath += @"\";
     keyPath += strAddRegKey;
 
-    RegistryKey all = null;
+    RegistryKey regkey = null;
 
     try
       {
-      all = Registry.CurrentUser.OpenSubKey( keyPath, true );
+      regkey = Registry.CurrentUser.OpenSubKey( keyPath, true );
 
-      if( all != null )
+      if( regkey != null )
         {
-        string[] strsSizes = ( string[] )all.GetValue( nameSizes );
+        string[] strsSizes = ( string[] )regkey.GetValue( nameSizes );
         // Index 16 is the last group value, so fewer than 17 items cannot fill the layout and the
         // entry is ignored.
         if( strsSizes != null && strsSizes.Length >= 17 )
@@ -1160,14 +1160,14 @@ public class Form_TextScaleParams : Form
             }
           }
 
-        all.Close();
+        regkey.Close();
         }
       }
     catch { }
     finally
       {
-      if( all != null )
-        all.Close();
+      if( regkey != null )
+        regkey.Close();
       }
     }
   //-------------------------------------------------------------------------------
